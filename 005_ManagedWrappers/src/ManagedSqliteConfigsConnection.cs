@@ -1,0 +1,72 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ManagedWrappers
+{
+	/// <summary>
+	/// Wraps a native configuration-store connection and frees it on Dispose.
+	/// </summary>
+	public class ManagedSqliteConfigsConnection: IDisposable
+	{
+		private unsafe SqliteConfigsConnection* sqliteConfigsConnection;
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool AddConfigPathForUser(string username, string path)
+		{
+			bool result;
+			// Both strings are copied to unmanaged UTF-16 buffers because the native call takes
+			// raw char pointers.
+			IntPtr ptr = Marshal.StringToHGlobalUni(username);
+			IntPtr ptr2 = Marshal.StringToHGlobalUni(path);
+			// The native result is an integer, and any nonzero value counts as success.
+			bool b = NativeMethods.AddConfigPathForUser(this.sqliteConfigsConnection, (char*)(ptr.ToPointer()), (char*)(ptr2.ToPointer())) != 0;
+			// Buffers are freed only after the native call returns, since it reads them during the
+			// call.
+			Marshal.FreeHGlobal(ptr);
+			Marshal.FreeHGlobal(ptr2);
+			result = b;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool DeleteConfigPathForUser(string username)
+		{
+			bool result;
+			IntPtr ptr = Marshal.StringToHGlobalUni(username);
+			bool b = NativeMethods.DeleteConfigPathForUser(this.sqliteConfigsConnection, (char*)(ptr.ToPointer())) != 0;
+			Marshal.FreeHGlobal(ptr);
+			result = b;
+			return result;
+		}
+
+		private unsafe void DestroyNativeConnection()
+		{
+			SqliteConfigsConnection* ptr = this.sqliteConfigsConnection;
+			void* result;
+			if (ptr != null)
+			{
+				result = NativeMethods.DeleteConnection(ptr, 1u);
+				// Nulling the pointer makes repeated Dispose calls skip the native delete.
+				this.sqliteConfigsConnection = null;
+			}
+			else
+			{
+				result = null;
+			}
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.DestroyNativeConnection();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace ManagedWrappers
+{
+	/// <summary>
+	/// Has no members beyond an empty constructor.
+	/// </summary>
+	public class PlaceholderWrapper
+	{
+		public PlaceholderWrapper()
+		{
+			return;
+		}
+	}
+}
