@@ -304,8 +304,8 @@ namespace Elnovik.Mime
         ++offset;
         if ((min < 0) || (59 < min))
           throw new ParseException();
-        // Seconds are optional; when absent the next byte read is the space before the zone, which
-        // the following increment skips.
+        // Seconds are optional; when absent the byte read is already past the space before the
+        // zone, so the position steps back onto that space for the zone's increment below.
         int sec = 0;
         ++offset;
         c = buf[offset];
@@ -322,6 +322,8 @@ namespace Elnovik.Mime
           if ((sec < 0) || (60 < sec))
             throw new ParseException();
         }
+        else
+          --offset;
         /* get the zone */
         int zoneOffset = 0;
         ++offset;

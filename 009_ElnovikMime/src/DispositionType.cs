@@ -59,7 +59,7 @@ namespace Elnovik.Mime
         if (mFilename.Length == 0) {
           for (int i = 0; i < mNumParameters; ++i) {
             Parameter param = mParameters[i];
-            if (0 == String.Compare(param.Name, "filename", true)) {
+            if (0 == string.Compare(param.Name, "filename", true)) {
               mFilename = param.Value;
               break;
             }
@@ -72,7 +72,7 @@ namespace Elnovik.Mime
         Parameter param;
         for (int i = 0; i < mNumParameters; ++i) {
           param = mParameters[i];
-          if (0 == String.Compare(param.Name, "filename", true)) {
+          if (0 == string.Compare(param.Name, "filename", true)) {
             // Only the first matching parameter is updated, and Modified is not set on this path.
             param.Value = mFilename;
             return;
@@ -275,9 +275,9 @@ namespace Elnovik.Mime
     }
     private void StrToEnum()
     { mTypeEnum = DType.Unknown;
-      if (0 == String.Compare(mType, "inline", true))
+      if (0 == string.Compare(mType, "inline", true))
         mTypeEnum = DType.Inline;
-      else if (0 == String.Compare(mType, "attachment", true))
+      else if (0 == string.Compare(mType, "attachment", true))
         mTypeEnum = DType.Attachment;
       else if (mType.Length == 0)
         mTypeEnum = DType.Null; }

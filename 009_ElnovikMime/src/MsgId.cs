@@ -171,7 +171,7 @@ namespace Elnovik.Mime {
       // The interlocked counter keeps values distinct across threads; the int cast keeps its low
       // 32 bits, all of which the eight hex digits below show.
       int cnt = (int)NextCounter();
-      long date = DateTime.Now.Ticks;
+      long date = System.DateTime.Now.Ticks;
       // construct name of form "0123456789A.01234567" in that buf
       char[] buf = new char[24]; // big enough for what follows
       // Digits are written right to left from index 19: counter at 12..19, dot at 11, time at
