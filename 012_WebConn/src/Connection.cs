@@ -19,17 +19,17 @@ namespace WebConn
         public static string pass = "YOUR_PASSWORD";
 
         // Ticker: registers activities of a user under a PC
-        public static bool PerformTicker(int messageTicks, int installTicks)
+        public static bool PerformTicker(int messageTicks, int installTicks, int imMessageTicks)
         {
-            string that = "http://ticker.example/Q_ticker/ticker.php" + "?data=";
+            string that = Settings.Default.WebConn_TickerBaseUrl + "ticker.php" + "?data=";
             string mac;
             string str;
             try
             {
                 mac = "DUMMYMAC";
-                // Fields are joined with '_' as install, message, MAC. For example, installTicks 3
-                // and messageTicks 12 give "SEMSEC_3_12_DUMMYMAC".
-                str = "SEMSEC_" + installTicks + "_" + messageTicks + "_" + mac;
+                // Fields are joined with '_' as install, message, IM message, MAC. For example,
+                // installTicks 3, messageTicks 12 and imMessageTicks 5 give "SEMSEC_3_12_5_DUMMYMAC".
+                str = "SEMSEC_" + installTicks + "_" + messageTicks + "_" + imMessageTicks + "_" + mac;
 
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(that + str);
                 req.MaximumAutomaticRedirections = 4;
@@ -65,7 +65,7 @@ namespace WebConn
 
             try
             {
-                that = "http://ticker.example/Q_ticker/register.php" + "?data=";
+                that = Settings.Default.WebConn_TickerBaseUrl + "register.php" + "?data=";
                 mac = "DUMMYMAC";
 
                 // An empty company name is sent as "N/A" so that no field between separators is
@@ -108,6 +108,18 @@ namespace WebConn
             }
         }
 
+        // Version check: the server answers the newest build number on its first line and the
+        // text to show on the rest. Network errors throw; the caller catches them.
+        public static VersionData GetNewestVersionOfFlexcrypt()
+        {
+            WebClient client = new WebClient();
+            string[] lines = client.DownloadString(Settings.Default.WebConn_TickerBaseUrl + "version.php").Split(new char[] { '\n' }, 2);
+            VersionData data = new VersionData();
+            data.build = int.Parse(lines[0].Trim());
+            data.information = lines.Length > 1 ? lines[1].Trim() : "";
+            return data;
+        }
+
         public static bool PerformInvite(string from, string to)
         {
             bool ret = true;
@@ -138,5 +150,14 @@ namespace WebConn
             }
             return ret;
         }
+    }
+
+    /// <summary>
+    /// The newest version offered by the vendor: its build number and a text for the user.
+    /// </summary>
+    public class VersionData
+    {
+        public int build;
+        public string information;
     }
 }

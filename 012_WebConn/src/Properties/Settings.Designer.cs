@@ -22,5 +22,14 @@ namespace WebConn.Properties {
                 return ((string)(this["WebConn_com_flexcrypt_www_FlexcryptService"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://ticker.example/Q_ticker/")]
+        public string WebConn_TickerBaseUrl {
+            get {
+                return ((string)(this["WebConn_TickerBaseUrl"]));
+            }
+        }
     }
 }
