@@ -1,16 +1,29 @@
 using System;
 using System.IO;
+using Microsoft.Win32;
 
 namespace Flexcrypt.Tests
 {
-    /// <summary>Gives each test its own per-user folder (ApplicationData) and registry.</summary>
+    /// <summary>
+    /// Gives each test its own per-user folder (ApplicationData), and the test run its own Mono
+    /// registry (MONO_REGISTRY_PATH, read once per process) with the install path set to build/.
+    /// </summary>
     static class TestFolders
     {
+        public static readonly string Root = Path.Combine(Path.GetTempPath(), "flexcrypt-tests", Guid.NewGuid().ToString("N"));
+        public static readonly string RepoRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."));
+        public static readonly string BuildDir = Path.Combine(RepoRoot, "build");
+
+        static TestFolders()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\LanvoTor"))
+                key.SetValue("path", BuildDir);
+        }
+
         public static string NewAppData()
         {
-            string root = Path.Combine(Path.GetTempPath(), "flexcrypt-tests", Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "config"));
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, Guid.NewGuid().ToString("N")));
             string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             Directory.CreateDirectory(Path.Combine(appData, "LanvoTor", "Flexcrypt"));
             return appData;

@@ -253,7 +253,7 @@ namespace Management
 		#region Localize GUI
 		/// <summary>
 		/// The lookup keys match the designer's placeholder texts, except the button, which uses
-		/// "ok".
+		/// the shared "Ok".
 		/// </summary>
 		private void LocalizeComponents()
 		{
@@ -261,7 +261,7 @@ namespace Management
 			labelInformation.Text = languageManager.GetLocalizedString("Flexcrypt.ProcessForm.LabelInformation");
 			ColumnApplication.HeaderText = languageManager.GetLocalizedString("Flexcrypt.ProcessForm.ColumnApplication");
 			groupBoxRunning.Text = languageManager.GetLocalizedString("Flexcrypt.ProcessForm.GroupBoxRunning");
-			buttonXOk.Text = languageManager.GetLocalizedString("ok");
+			buttonXOk.Text = languageManager.GetLocalizedString("Ok");
 		}
 		#endregion
 

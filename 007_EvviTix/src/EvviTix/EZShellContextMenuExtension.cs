@@ -107,7 +107,7 @@ namespace EvviTix
 				}
 				catch (Exception lexc)
 				{
-					MessageBox.Show(languageManager.GetLocalizedString("EvviTix.MSG.EvviTix.MSG.ErrorCantEncrypt"),
+					MessageBox.Show(languageManager.GetLocalizedString("EvviTix.MSG.ErrorCantEncrypt"),
 					                languageManager.GetLocalizedString("Error"),
 					                MessageBoxButtons.OK,
 					                MessageBoxIcon.Error);
