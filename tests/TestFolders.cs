@@ -21,6 +21,20 @@ namespace Flexcrypt.Tests
                 key.SetValue("path", BuildDir);
         }
 
+        static Languages.LanguageManager language;
+
+        /// <summary>A LanguageManager in English, reading build/Languages.dll.</summary>
+        public static Languages.LanguageManager Language
+        {
+            get
+            {
+                if (language == null)
+                    language = new Languages.LanguageManager(Languages.LanguageManager.m_EnglishCulture);
+                language.ChangeLanguage(Languages.LanguageManager.m_EnglishCulture);
+                return language;
+            }
+        }
+
         public static string NewAppData()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, Guid.NewGuid().ToString("N")));
