@@ -282,5 +282,24 @@ namespace LanvoTor.LoadingCircle {
 
         }
         #endregion
+
+        private System.Windows.Forms.Timer timerAnimationSpeed;
+        private System.Windows.Forms.Timer timerClose;
+        private System.Windows.Forms.PictureBox pictureBoxFrame1;
+        private System.Windows.Forms.PictureBox pictureBoxFrame2;
+        private System.Windows.Forms.PictureBox pictureBoxFrame3;
+        private System.Windows.Forms.PictureBox pictureBoxFrame4;
+        private System.Windows.Forms.PictureBox pictureBoxFrame5;
+        private System.Windows.Forms.PictureBox pictureBoxFrame6;
+        private System.Windows.Forms.PictureBox pictureBoxFrame7;
+        private System.Windows.Forms.PictureBox pictureBoxFrame8;
+        private System.Windows.Forms.PictureBox pictureBoxFrame9;
+        private System.Windows.Forms.PictureBox pictureBoxFrame10;
+        private System.Windows.Forms.PictureBox pictureBoxFrame11;
+        private System.Windows.Forms.PictureBox pictureBoxFrame12;
+        private System.Windows.Forms.PictureBox pictureBoxFrame13;
+        private System.Windows.Forms.PictureBox pictureBoxFrame14;
+        private System.Windows.Forms.PictureBox pictureBoxFrame15;
+        private System.Windows.Forms.PictureBox pictureBoxFrame16;
     }
 }
