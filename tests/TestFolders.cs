@@ -35,6 +35,15 @@ namespace Flexcrypt.Tests
             }
         }
 
+        /// <summary>Puts the shipped templates in the common folder, as the installer does.</summary>
+        public static void InstallCommonTemplates()
+        {
+            string common = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "LanvoTor", "Flexcrypt");
+            Directory.CreateDirectory(Path.Combine(common, "filters"));
+            foreach (string file in Directory.GetFiles(Path.Combine(BuildDir, "config"), "*.config", SearchOption.AllDirectories))
+                File.Copy(file, Path.Combine(common, file.Substring(Path.Combine(BuildDir, "config").Length + 1)), true);
+        }
+
         public static string NewAppData()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, Guid.NewGuid().ToString("N")));
