@@ -10,6 +10,16 @@ namespace ManagedWrappers
 	{
 		private unsafe SqliteConfigsConnection* sqliteConfigsConnection;
 
+		/// <summary>
+		/// Opens the configuration store at path (configs.db3), creating it when missing.
+		/// </summary>
+		public unsafe ManagedSqliteConfigsConnection(string path)
+		{
+			IntPtr ptr = Marshal.StringToHGlobalUni(path);
+			this.sqliteConfigsConnection = NativeMethods.OpenConfigs((SqliteConfigsConnection*)NativeMethods.New(4u), (char*)(ptr.ToPointer()));
+			Marshal.FreeHGlobal(ptr);
+		}
+
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool AddConfigPathForUser(string username, string path)
 		{

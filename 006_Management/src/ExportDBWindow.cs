@@ -317,12 +317,12 @@ namespace Management
 				sqlNameLocationPointer = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(textBoxXOutputFile.Text);
 				sqlName = (char*) sqlNameLocationPointer.ToPointer();
 
-				destination = (SqliteConnection*) SqliteNative.Allocate(12);
+				destination = (SqliteConnection*) Module1.@new(12);
 				try
 				{
 					if(destination != null)
 					{
-						dbToBackup = SqliteNative.Open(destination, sqlName);
+						dbToBackup = Module1.pc(destination, sqlName);
 					}
 					else
 					{
@@ -333,7 +333,7 @@ namespace Management
 				{
 					if(destination != null)
 					{
-						SqliteNative.Free(destination);
+						Module1.delete(destination);
 					}
 					throw;
 				}
@@ -347,7 +347,7 @@ namespace Management
 					char*password = (char*)passwordLocationPointer.ToPointer();
 
 					// A return of 0 counts as failure. Any other value counts as success.
-					if(SqliteNative.Rekey(dbToBackup,password,false) == 0)
+					if(Module1.qv(dbToBackup,password,false) == 0)
 					{
 						isGood = false;
 					}
@@ -361,8 +361,8 @@ namespace Management
 					// freed.
 					if(dbToBackup != null)
 					{
-						SqliteNative.Close(dbToBackup);
-						SqliteNative.Free(dbToBackup);
+						Module1.pd(dbToBackup);
+						Module1.delete(dbToBackup);
 					}
 
 					if(isGood == isSuccessful)
@@ -379,7 +379,7 @@ namespace Management
 				{
 					// The same 0-is-failure rule applies when the key is cleared for an
 					// unprotected export.
-					if(SqliteNative.ClearKey(dbToBackup,null,true) == 0)
+					if(Module1.qw(dbToBackup,null,true) == 0)
 					{
 						isGood = false;
 					}
@@ -390,8 +390,8 @@ namespace Management
 
 					if(dbToBackup != null)
 					{
-						SqliteNative.Close(dbToBackup);
-						SqliteNative.Free(dbToBackup);
+						Module1.pd(dbToBackup);
+						Module1.delete(dbToBackup);
 					}
 
 					if(isGood == isSuccessful)

@@ -153,7 +153,7 @@ namespace Management
             char* ptr2 = (char*) Marshal.StringToHGlobalUni(this.sourceDBFile).ToPointer();
             SqliteConnection* memory = (SqliteConnection*) Module1.@new(12);
             // db stays null if allocation fails, and every close below checks for that.
-            SqliteConnection* db = (memory != null) ? Module1.sqlite3_open16(memory, ptr2) : null;
+            SqliteConnection* db = (memory != null) ? Module1.pc(memory, ptr2) : null;
             if (Module1.IsDbEncrypted(db) != 0)
             {
                 window = new EnterDBPassWindow();
@@ -167,7 +167,7 @@ namespace Management
                         MessageBoxEx.Show(this, "Wrong password.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         if (db != null)
                         {
-                            Module1.sqlite3_close(db);
+                            Module1.pd(db);
                             Module1.delete(db);
                         }
                         return;
@@ -176,7 +176,7 @@ namespace Management
                     // is replaced.
                     if (db != null)
                     {
-                        Module1.sqlite3_close(db);
+                        Module1.pd(db);
                         Module1.delete(db);
                     }
                 }
@@ -184,7 +184,7 @@ namespace Management
                 {
                     if (db != null)
                     {
-                        Module1.sqlite3_close(db);
+                        Module1.pd(db);
                         Module1.delete(db);
                     }
                     return;
@@ -192,27 +192,27 @@ namespace Management
             }
             else if (db != null)
             {
-                Module1.sqlite3_close(db);
+                Module1.pd(db);
                 Module1.delete(db);
             }
             // The live connection is closed first so the file is not held open while File.Copy
             // overwrites it.
             if (this.dbConnSys != null)
             {
-                Module1.sqlite3_close(this.dbConnSys);
+                Module1.pd(this.dbConnSys);
                 Module1.delete(this.dbConnSys);
             }
             // If the copy throws, the exception leaves this handler with dbConnSys already
             // deleted.
             File.Copy(this.textBoxXBackupFrom.Text, this.sourceDBFile, true);
             SqliteConnection* ptr5 = (SqliteConnection*) Module1.@new(12);
-            SqliteConnection* ptr6 = (ptr5 != null) ? Module1.sqlite3_open16(ptr5, ptr2) : null;
+            SqliteConnection* ptr6 = (ptr5 != null) ? Module1.pc(ptr5, ptr2) : null;
             // The copied file is reopened and handed to changeToNewBackup before this local handle
             // is closed.
             Module1.changeToNewBackup(ptr6);
             if (ptr6 != null)
             {
-                Module1.sqlite3_close(ptr6);
+                Module1.pd(ptr6);
                 Module1.delete(ptr6);
             }
             // Setting DialogResult closes the modal window and reports OK. Cancel just closes the

@@ -51,7 +51,6 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	public unsafe static extern void* _getFiberPtrId();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void _amsg_exit(int p0);
@@ -60,147 +59,116 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	public static extern void __security_init_cookie();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void Sleep(uint p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void mx(string p0, Exception p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void mx(string p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void my();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void mz(Exception p0, Exception p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void na(EventHandler p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void _cexit();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void terminate();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern locale.facet* nc(locale.facet* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern af* nd(af* p0, af* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void ne(af* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern sbyte* nf(af* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void* @new(uint p0);
+	public unsafe static partial void* @new(uint p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void delete(void* p0);
+	public unsafe static partial void delete(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void ng(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void nh(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void ni(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern exception* nj(exception* p0, exception* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void nk(exception* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void abort();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void* _encode_pointer(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void* _decode_pointer(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void* _encoded_null();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern int __CxxQueryExceptionSize();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int __CxxDetectRethrow(void* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
@@ -213,537 +181,395 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
 	public unsafe static extern void* nm(DBUser* p0, uint p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int nn(SqliteConnection* p0, int p1);
+	public unsafe static partial int nn(SqliteConnection* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int no(SqliteConnection* p0, int p1);
+	public unsafe static partial int no(SqliteConnection* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int np(SqliteConnection* p0, DBFilter* p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern DBFilter* nq(DBFilter* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern sbyte* _itoa(int p0, sbyte* p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern DBResolver* nr(SqliteConnection* p0, int* p1);
+	public unsafe static partial DBResolver* nr(SqliteConnection* p0, int* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int ns(SqliteConnection* p0, DBPrivateKey* p1, char* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int nt(SqliteConnection* p0, DBPublicKey* p1, char* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* _itow(int p0, char* p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern CPipeMessage.CRYPTO_TYPE nu(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void nv(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void nw(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void nx(CPipeMessage* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* ny(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* nz(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* oa(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern CPipeMessage.MESSAGE_TYPE ob(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void oc(DBUser* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void od(DBFilter* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void oe(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void of(DBResolver* p0);
+	public unsafe static partial void of(DBResolver* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int og(SqliteConnection* p0, DBResolver* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void oh(DBPassPhrase* p0);
+	public unsafe static partial void oh(DBPassPhrase* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int og(SqliteConnection* p0, DBResolver* p1, DBPassPhrase* p2);
+	public unsafe static partial int og(SqliteConnection* p0, DBResolver* p1, DBPassPhrase* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern DBPassPhrase* oi(DBPassPhrase* p0);
+	public unsafe static partial DBPassPhrase* oi(DBPassPhrase* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern DBResolver* oj(DBResolver* p0);
+	public unsafe static partial DBResolver* oj(DBResolver* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int ok(SqliteConnection* p0, DBUser* p1, DBPublicKey* p2, DBPrivateKey* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern sbyte* ol(exception* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern cw* om(cw* p0, char* p1);
+	public unsafe static partial cw* om(cw* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern DBPrivateKey* oo(DBPrivateKey* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern DBPublicKey* op(DBPublicKey* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern DBUser* oq(DBUser* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern DBUser* os(SqliteConnection* p0, int* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern char* ot(cw* p0);
+	public unsafe static partial char* ot(cw* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern DBFilter* ou(SqliteConnection* p0, int* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern CPipeMessage.REPLY_CODE ov(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int ow(CPipeClient* p0, CPipeMessage* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void ox(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void oy(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern CPipeMessage* oz(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void pa(CPipeClient* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern CPipeClient* pb(CPipeClient* p0, CPipeClient.SERVER_ADDR p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern void exit(int p0);
+	public static partial void exit(int p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern SqliteConnection* pc(SqliteConnection* p0, char* p1);
+	public unsafe static partial SqliteConnection* pc(SqliteConnection* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void pd(SqliteConnection* p0);
+	public unsafe static partial void pd(SqliteConnection* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void pe(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int pg(CPipeServer* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern uint GetLastError();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void* CreateMutexA(_SECURITY_ATTRIBUTES* p0, int p1, sbyte* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int WSAStartup(ushort p0, WSAData* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int NeedToMergeKeyDb(char* p0, char* p1);
+	public unsafe static partial int NeedToMergeKeyDb(char* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void pi(SqliteConfigsConnection* p0);
+	public unsafe static partial void pi(SqliteConfigsConnection* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int pj(SqliteConfigsConnection* p0, char* p1, char* p2);
+	public unsafe static partial int pj(SqliteConfigsConnection* p0, char* p1, char* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern SqliteConfigsConnection* pk(SqliteConfigsConnection* p0, char* p1);
+	public unsafe static partial SqliteConfigsConnection* pk(SqliteConfigsConnection* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int SendMessageA(HWND__* p0, uint p1, uint p2, int p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int MergeKeyDb(char* p0, char* p1);
+	public unsafe static partial int MergeKeyDb(char* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void pl(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void pm(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* pn(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* po(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* pp(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int pq(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int pr(SqliteConnection* p0, DBAccount* p1, char* p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void ps(DBPgpKey* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void pt(DBPgpKey* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int pu(SqliteConnection* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int pv(SqliteConnection* p0, DBPgpKey* p1, DBPgpKey* p2, char* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int pw(SqliteConnection* p0, DBMailText* p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern DBMailText* px(DBMailText* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int py(SqliteConnection* p0, DBMailText* p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern DBPgpKey* pz(DBPgpKey* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void qa(DBPgpKey* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int qb(SqliteConnection* p0, DBPgpKey* p1, DBPgpKey* p2, char* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern cw* qc(DBPgpKey* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int qd(SqliteConnection* p0, char* p1);
+	public unsafe static partial int qd(SqliteConnection* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void* qe(SqliteConnection* p0, char* p1);
+	public unsafe static partial void* qe(SqliteConnection* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern DBCommLog* qf(SqliteConnection* p0, void* p1);
+	public unsafe static partial DBCommLog* qf(SqliteConnection* p0, void* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void qg(DBCommLog* p0);
+	public unsafe static partial void qg(DBCommLog* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void qh(SqliteConnection* p0, void* p1);
+	public unsafe static partial void qh(SqliteConnection* p0, void* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* qi(DBPassPhrase* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int qj(SqliteConnection* p0, DBResolver* p1, char* p2, char* p3);
+	public unsafe static partial int qj(SqliteConnection* p0, DBResolver* p1, char* p2, char* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int qk(SqliteConnection* p0, DBPassPhrase* p1, char* p2, char* p3);
+	public unsafe static partial int qk(SqliteConnection* p0, DBPassPhrase* p1, char* p2, char* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int ql(SqliteConnection* p0, DBResolver* p1);
+	public unsafe static partial int ql(SqliteConnection* p0, DBResolver* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int qm(SqliteConnection* p0, DBPassPhrase* p1);
+	public unsafe static partial int qm(SqliteConnection* p0, DBPassPhrase* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void qn(DBAccount* p0);
+	public unsafe static partial void qn(DBAccount* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern DBAccount* qo(DBAccount* p0);
+	public unsafe static partial DBAccount* qo(DBAccount* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int pr(SqliteConnection* p0, DBAccount* p1, int p2);
+	public unsafe static partial int pr(SqliteConnection* p0, DBAccount* p1, int p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int qp(SqliteConnection* p0, char* p1);
+	public unsafe static partial int qp(SqliteConnection* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern uint qq(cw* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int qr(SqliteConnection* p0, DBAccount* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int qs(SqliteConnection* p0, DBAccount* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void qt(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern int CheckNetworkConnection();
+	public static partial int CheckNetworkConnection();
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void qu(CPipeMessage* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int qv(SqliteConnection* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	public unsafe static partial int qv(SqliteConnection* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int qw(SqliteConnection* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	public unsafe static partial int qw(SqliteConnection* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int qx(SqliteConnection* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int qy(SqliteConnection* p0, char* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int qz(SqliteConnection* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int ra(SqliteConnection* p0, int p1);
+	public unsafe static partial int ra(SqliteConnection* p0, int p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern HWND__* FindWindowExA(HWND__* p0, HWND__* p1, sbyte* p2, sbyte* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern HWND__* FindWindowA(sbyte* p0, sbyte* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int GetWindowRect(HWND__* p0, tagRECT* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int DrawAnimatedRects(HWND__* p0, int p1, tagRECT* p2, tagRECT* p3);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern cx* rb(cx* p0, cx* p1);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void rc(DBMailText* p0);
 
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.ThisCall, EntryPoint = "")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int rd(SqliteConnection* p0, DBResolver* p1, int p2);

@@ -73,7 +73,6 @@ namespace Management
                 }
                 // Reached only when the program did not exit. The form goes to the tray and hides,
                 // and the process keeps running.
-                FlexManager.MinimizeToTray(this, 0);
                 base.Hide();
             }
             return;
@@ -112,7 +111,7 @@ namespace Management
 
         /// <summary>
         /// The tray menu exit uses the same confirmation as system_shutdown but ends through
-        /// FlexManager.exit(0), not Application.Exit. A No answer leaves everything running.
+        /// Module1.exit(0), not Application.Exit. A No answer leaves everything running.
         /// </summary>
         private void toolStripMenuItemTrayExit_Click(object sender, System.EventArgs e)
         {
@@ -121,7 +120,7 @@ namespace Management
                 if (DevComponents.DotNetBar.MessageBoxEx.Show(this, languageManager.GetLocalizedString("Flexcrypt.MainForm.Warning.Close"), languageManager.GetLocalizedString("Warning"), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                 {
                     Dispose();
-                    FlexManager.exit(0);
+                    Module1.exit(0);
                 }
                 else
                 {
@@ -131,7 +130,7 @@ namespace Management
             else
             {
                 Dispose();
-                FlexManager.exit(0);
+                Module1.exit(0);
             }
         }
 
@@ -259,7 +258,7 @@ namespace Management
                     // Column 0 holds the database id. A row without an id was never stored, so it
                     // is removed from the grid only. A delete call that returns 0 counts as
                     // failure, and the row then stays visible.
-                    if (!string.IsNullOrEmpty((string)dataGridViewMain.SelectedRows[0].Cells[0].Value) && FlexManager.function_flexcrypt_DB_resolver_delete(sqlConnection, System.Convert.ToInt32(dataGridViewMain.SelectedRows[0].Cells[0].Value)) == 0)
+                    if (!string.IsNullOrEmpty((string)dataGridViewMain.SelectedRows[0].Cells[0].Value) && Module1.nn(sqlConnection, System.Convert.ToInt32(dataGridViewMain.SelectedRows[0].Cells[0].Value)) == 0)
                     {
                         DevComponents.DotNetBar.MessageBoxEx.Show(this, string.Format(languageManager.GetLocalizedString("Flexcrypt.MainForm.ErrorRemoveRecipient"), email), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
@@ -312,35 +311,35 @@ namespace Management
                     // Raw native memory of 88 bytes (resolver) and 36 bytes (passphrase) is
                     // allocated, then constructed in place. If a constructor throws, only the raw
                     // block is freed, because no object was built in it.
-                    pNewResolver = (DBResolver*)FlexManager.OperatorNew(88u);
+                    pNewResolver = (DBResolver*)Module1.@new(88u);
                     try
                     {
-                        pDBResolver = pNewResolver != null ? FlexManager.DBResolverConstruct(pNewResolver) : null;
+                        pDBResolver = pNewResolver != null ? Module1.oj(pNewResolver) : null;
                     }
                     catch
                     {
-                        FlexManager.OperatorDelete(pNewResolver);
+                        Module1.delete(pNewResolver);
                         throw;
                     }
 
-                    pNewPassphrase = (DBPassPhrase*)FlexManager.OperatorNew(36u);
+                    pNewPassphrase = (DBPassPhrase*)Module1.@new(36u);
                     try
                     {
-                        pDBPassphrase = pNewPassphrase != null ? FlexManager.DBPassPhraseConstruct(pNewPassphrase) : null;
+                        pDBPassphrase = pNewPassphrase != null ? Module1.oi(pNewPassphrase) : null;
                     }
                     catch
                     {
-                        FlexManager.OperatorDelete(pNewPassphrase);
+                        Module1.delete(pNewPassphrase);
                         throw;
                     }
 
                     recipientEmail = (string)dataGridViewMain.SelectedRows[0].Cells[2].Value;
                     // Both records are looked up by the "EMAIL" key using the e-mail shown before
                     // editing. This has to happen before the e-mail field is overwritten at 319.
-                    FlexManager.DBResolverSelect(sqlConnection, pDBResolver, (char*)Marshal.StringToHGlobalUni("EMAIL").ToPointer(), (char*)Marshal.StringToHGlobalUni(recipientEmail).ToPointer());
-                    FlexManager.DBPassPhraseSelect(sqlConnection, pDBPassphrase, (char*)Marshal.StringToHGlobalUni("EMAIL").ToPointer(), (char*)Marshal.StringToHGlobalUni(recipientEmail).ToPointer());
+                    Module1.qj(sqlConnection, pDBResolver, (char*)Marshal.StringToHGlobalUni("EMAIL").ToPointer(), (char*)Marshal.StringToHGlobalUni(recipientEmail).ToPointer());
+                    Module1.qk(sqlConnection, pDBPassphrase, (char*)Marshal.StringToHGlobalUni("EMAIL").ToPointer(), (char*)Marshal.StringToHGlobalUni(recipientEmail).ToPointer());
 
-                    FlexManager.AssignString(&pDBPassphrase->passPhrase, (char*)Marshal.StringToHGlobalUni(addResolverWnd.textBoxPassword.Text).ToPointer());
+                    Module1.om(&pDBPassphrase->passPhrase, (char*)Marshal.StringToHGlobalUni(addResolverWnd.textBoxPassword.Text).ToPointer());
                     // Combo index maps to the stored encryption type: 0 -> 2, 1 -> 3, 2 -> 5. For
                     // type 5 the passphrase field holds the PGP key text instead of the password
                     // that was typed in.
@@ -355,7 +354,7 @@ namespace Management
                         case 2:
                             pDBPassphrase->encryptionType = 5;
                             pgpRing = (char*)Marshal.StringToHGlobalUni(addResolverWnd.pgpKeyString).ToPointer();
-                            FlexManager.AssignString(&pDBPassphrase->passPhrase, pgpRing);
+                            Module1.om(&pDBPassphrase->passPhrase, pgpRing);
                             if (pgpRing != null)
                             {
                                 Marshal.FreeHGlobal(new System.IntPtr(pgpRing));
@@ -365,7 +364,7 @@ namespace Management
                             new System.Exception("Invalid encryption type");
                             break;
                     }
-                    FlexManager.DBPassPhraseUpdate(sqlConnection, pDBPassphrase);
+                    Module1.qm(sqlConnection, pDBPassphrase);
                     // "When" index 0 stores substitution mode 1 and index 1 stores mode 3. Any
                     // other index keeps the mode loaded from the database.
                     if (addResolverWnd.comboBoxWhen.SelectedIndex == 0)
@@ -377,10 +376,10 @@ namespace Management
                         pDBResolver->substitutionMode = 3;
                     }
 
-                    FlexManager.AssignString(&pDBResolver->email, (char*)Marshal.StringToHGlobalUni(addResolverWnd.textBoxEmail.Text).ToPointer());
+                    Module1.om(&pDBResolver->email, (char*)Marshal.StringToHGlobalUni(addResolverWnd.textBoxEmail.Text).ToPointer());
 
-                    FlexManager.DBResolverUpdate(sqlConnection, pDBResolver);
-                    FlexManager.DBPassPhraseUpdate(sqlConnection, pDBPassphrase);
+                    Module1.ql(sqlConnection, pDBResolver);
+                    Module1.qm(sqlConnection, pDBPassphrase);
 
                     dataGridViewMain.SelectedRows[0].Cells[2].Value = addResolverWnd.textBoxEmail.Text;
 
@@ -441,10 +440,10 @@ namespace Management
 
                     // Each destructor runs before its memory is released, matching the
                     // construct-in-place at 264 and 275.
-                    FlexManager.DBResolverDestruct(pDBResolver);
-                    FlexManager.OperatorDelete(pDBResolver);
-                    FlexManager.DBPassPhraseDestruct(pDBPassphrase);
-                    FlexManager.OperatorDelete(pDBPassphrase);
+                    Module1.of(pDBResolver);
+                    Module1.delete(pDBResolver);
+                    Module1.oh(pDBPassphrase);
+                    Module1.delete(pDBPassphrase);
                 }
             }
         }
@@ -498,21 +497,21 @@ namespace Management
             ConfigSetting configSetting = (ConfigSetting)systemSettings.settings["BizLicCount"];
             // Account 1 is the local user. Its e-mail fills the "your e-mail" box only when the
             // select returns nonzero; otherwise the box keeps its earlier text.
-            pDBAccount = (DBAccount*)FlexManager.OperatorNew(36u);
+            pDBAccount = (DBAccount*)Module1.@new(36u);
             try
             {
-                pNewAccount = pDBAccount != null ? FlexManager.DBAccountConstruct(pDBAccount) : null;
+                pNewAccount = pDBAccount != null ? Module1.qo(pDBAccount) : null;
             }
             catch
             {
-                FlexManager.OperatorDelete(pDBAccount);
+                Module1.delete(pDBAccount);
                 throw;
             }
 
             this.pUserAccount = pNewAccount;
-            if (FlexManager.DBAccountSelect(sqlConnection, pNewAccount, 1) != 0)
+            if (Module1.pr(sqlConnection, pNewAccount, 1) != 0)
             {
-                yourEmail = new string(FlexManager.StringData(&pUserAccount->email));
+                yourEmail = new string(Module1.ot(&pUserAccount->email));
                 textBoxXInviteYourEmail.Text = yourEmail;
             }
             // pUserAccount is freed here, so it must not be dereferenced after this handler until
@@ -520,8 +519,8 @@ namespace Management
             pOldAccount = pUserAccount;
             if (pOldAccount != null)
             {
-                FlexManager.DBAccountDestruct(pOldAccount);
-                FlexManager.OperatorDelete(pOldAccount);
+                Module1.qn(pOldAccount);
+                Module1.delete(pOldAccount);
             }
             // current number of biz licenses
             numOfBizLic = (int)configSetting.value;

@@ -47,8 +47,8 @@ namespace Management
             CPipeMessage* pipeMessage = this.pipeMessage;
             if (pipeMessage != null) {
                 CPipeMessage* openChannel1 = pipeMessage;
-                VBind.oy(openChannel1);
-                VBind.delete(openChannel1);
+                Module1.oy(openChannel1);
+                Module1.delete(openChannel1);
             }
         }
 
@@ -93,8 +93,8 @@ namespace Management
                 if (pipeMessage != null)
                 {
                     CPipeMessage* openChannel1 = pipeMessage;
-                    VBind.oy(openChannel1);
-                    VBind.delete(openChannel1);
+                    Module1.oy(openChannel1);
+                    Module1.delete(openChannel1);
                 }
             }
         }
