@@ -197,8 +197,6 @@ namespace Management
 			{
 				try
 				{
-					importedKey = new TElPGPPublicKey();
-					
 					var keyRing = new TElPGPKeyring();
 					// Only the first public key of the file is used; a keyring with no public keys
 					// throws here and reaches the error message.
