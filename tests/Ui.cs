@@ -29,6 +29,24 @@ namespace Flexcrypt.Tests
         public static void Click(Form form, string button) { Field<Button>(form, button).PerformClick(); }
 
         /// <summary>
+        /// Runs the action; each window of type T it opens is handed, once, to answer.
+        /// </summary>
+        public static void AnswerDialogs<T>(Action<T> answer, Action action) where T : Form
+        {
+            var seen = new HashSet<Form>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (T f in Application.OpenForms.OfType<T>().ToList())
+                    if (f.Visible && seen.Add(f))
+                        answer(f);
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        /// <summary>
         /// Runs the action, answering each message box it opens with the given result; the texts
         /// of the boxes shown.
         /// </summary>
