@@ -28,6 +28,23 @@ namespace Flexcrypt.Tests
 
         public static void Click(Form form, string button) { Field<Button>(form, button).PerformClick(); }
 
+        /// <summary>Runs the action, answering the file dialog it opens with path, as a user typing it would.</summary>
+        public static void AnswerFileDialog(FileDialog dialog, string path, Action action)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                if (!Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "DialogForm"))
+                    return;
+                timer.Stop();
+                ((Control)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
         /// <summary>
         /// Runs the action; each window of type T it opens is handed, once, to answer.
         /// </summary>

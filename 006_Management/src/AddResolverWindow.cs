@@ -87,6 +87,52 @@ namespace Management
             }
         }
 
+        /// <summary>
+        /// Edits the recipient of a row of the e-mail grid (columns: id, LineNumber, Email,
+        /// Encryption, Password, Dirty, PasswordClear, Type): the fields are filled from it and
+        /// its own address is not taken for a duplicate.
+        /// </summary>
+        public unsafe AddResolverWindow(
+            bool editMode,
+            DataGridViewRow row,
+            DataGridView dgw,
+            LanguageManager languageManager,
+            SqliteConnection* sqlCon)
+            : this(editMode, dgw, languageManager, sqlCon)
+        {
+            this.sEditId = (string) row.Cells[0].Value;
+            this.textBoxEmail.Text = (string) row.Cells[2].Value;
+            this.comboBoxWhen.SelectedIndex = Convert.ToInt32(row.Cells[3].Tag) == 3 ? 1 : 0;
+            string secret = (string) row.Cells[6].Value ?? "";
+            switch (Convert.ToInt32(row.Cells[7].Tag))
+            {
+                case 3:
+                    this.comboBoxEncryptionType.SelectedIndex = 1;
+                    break;
+                case 5:
+                    this.pgpKeyString = secret;
+                    try
+                    {
+                        this.pgpKey = new TElPGPPublicKey();
+                        this.pgpKey.LoadFromStream(new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(secret)));
+                        this.pgpKeyOk = true;
+                    }
+                    catch (Exception)
+                    {
+                        this.pgpKey = null;
+                    }
+                    this.comboBoxEncryptionType.SelectedIndex = 2;
+                    secret = "";
+                    break;
+                default:
+                    this.comboBoxEncryptionType.SelectedIndex = 0;
+                    break;
+            }
+            // The password box clears the retype box when it changes, so it is filled first.
+            this.textBoxPassword.Text = secret;
+            this.textBoxRetypePassword.Text = secret;
+        }
+
         void InitializeComponent()
         {
            global:: System.ComponentModel.ComponentResourceManager componentResourceManager = new global::System.ComponentModel.ComponentResourceManager(typeof(AddResolverWindow));

@@ -700,8 +700,8 @@ namespace Management
                         cellRecipient.Value = new String(Module1.ot(&commLog->to));
                         cellEntryText.Value = new String(Module1.ot(&commLog->entryText));
 
-                        // protocol
-                        cellProtocol.Value = "Email";
+                        // protocol: "Email", "MSN" or "ICQ"
+                        cellProtocol.Value = protocolName == "EMAIL" ? "Email" : protocolName;
 
                         // direction
                         if (commLog->direction == 1)
@@ -716,8 +716,8 @@ namespace Management
                         row.Cells.Add(cellSender);
                         row.Cells.Add(cellRecipient);
                         row.Cells.Add(cellEntryText);
-                        row.Cells.Add(cellProtocol);
                         row.Cells.Add(cellDirection);
+                        row.Cells.Add(cellProtocol);
 
                         // Only direction 0 goes to the outgoing tab. Incoming entries and any
                         // unknown direction land on the incoming tab.
@@ -761,5 +761,31 @@ namespace Management
             LoadDBLogs("ICQ");
         }
         #endregion
+
+        /// <summary>
+        /// Writes the log shown (the outgoing or the incoming tab) to a file the user picks: a
+        /// line of column names, then one line per row, tab separated.
+        /// </summary>
+        private void buttonXExport_Click(object sender, EventArgs e)
+        {
+            DataGridView grid = tabControlIM.SelectedTab == tabItemIncoming ? (DataGridView)dataGridViewXLogsIn : dataGridViewXLogsOut;
+            saveFileDialogExport.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*";
+            saveFileDialogExport.OverwritePrompt = true;
+            if (saveFileDialogExport.ShowDialog(this) != DialogResult.OK)
+                return;
+            using (System.IO.StreamWriter writer = new System.IO.StreamWriter(saveFileDialogExport.FileName, false, System.Text.Encoding.UTF8))
+            {
+                string[] line = new string[grid.Columns.Count];
+                for (int i = 0; i < line.Length; i++)
+                    line[i] = grid.Columns[i].HeaderText;
+                writer.WriteLine(string.Join("\t", line));
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    for (int i = 0; i < line.Length; i++)
+                        line[i] = Convert.ToString(row.Cells[i].Value).Replace("\t", " ").Replace("\r", " ").Replace("\n", " ");
+                    writer.WriteLine(string.Join("\t", line));
+                }
+            }
+        }
     }
 }

@@ -367,5 +367,71 @@ namespace Management
 				radioButtonFWZonealarm.Checked = true;
 			}			
 		}
+
+		/// <summary>
+		/// Shows whether the service and this client are online. A service whose state can't be
+		/// read counts as offline.
+		/// </summary>
+		private void CheckConnectivity()
+		{
+			ShowConnectivity(languageManager, serviceControllerTProxy, labelXServiceOnlineStatus, labelXClientOnlineStatus);
+		}
+
+		internal static void ShowConnectivity(LanguageManager languageManager, ServiceController service, Control serviceStatus, Control clientStatus)
+		{
+			bool serviceOnline;
+			try
+			{
+				service.Refresh();
+				serviceOnline = service.Status == ServiceControllerStatus.Running;
+			}
+			catch (Exception)
+			{
+				serviceOnline = false;
+			}
+			serviceStatus.Text = languageManager.GetLocalizedString(serviceOnline ? "Yes" : "No");
+			clientStatus.Text = languageManager.GetLocalizedString(Module1.CheckNetworkConnection() != 0 ? "Yes" : "No");
+		}
+
+		/// <summary>
+		/// Starts a stopped service or stops a running one through the controller program in the
+		/// install folder, then shows its new state.
+		/// </summary>
+		private void buttonStartStopService_Click(object sender, EventArgs e)
+		{
+			bool running;
+			try
+			{
+				serviceControllerTProxy.Refresh();
+				running = serviceControllerTProxy.Status == ServiceControllerStatus.Running;
+			}
+			catch (Exception)
+			{
+				running = false;
+			}
+			try
+			{
+				System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo();
+				info.FileName = systemPath + @"\FlexcryptServiceController.exe";
+				info.Arguments = running ? "stop" : "start";
+				info.CreateNoWindow = true;
+				System.Diagnostics.Process.Start(info).WaitForExit(0x7530);
+			}
+			catch (Exception exc)
+			{
+				MessageBoxEx.Show(this, exc.Message, languageManager.GetLocalizedString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			CheckService();
+			CheckConnectivity();
+		}
+
+		/// <summary>Saves the chosen compatibility mode ("default" or "firewall") to system.config.</summary>
+		private void buttonXOk_Click(object sender, EventArgs e)
+		{
+			((ConfigSetting) systemSettings.settings["CompMode"]).value = radioButtonFWZonealarm.Checked ? "firewall" : "default";
+			systemSettings.SaveXmlToFile(systemSettings.fullFileName);
+			DialogResult = DialogResult.OK;
+			Close();
+		}
 	}
 }

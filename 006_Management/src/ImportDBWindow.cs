@@ -149,11 +149,13 @@ namespace Management
                 MessageBoxEx.Show(this, "Please choose a file to backup to.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            // The same path string is used again at line 339 to reopen the file after the copy.
+            // The same path string is used again to reopen the file after the copy.
             char* ptr2 = (char*) Marshal.StringToHGlobalUni(this.sourceDBFile).ToPointer();
+            // The chosen backup is the one checked for encryption and its password.
+            char* backup = (char*) Marshal.StringToHGlobalUni(this.textBoxXBackupFrom.Text).ToPointer();
             SqliteConnection* memory = (SqliteConnection*) Module1.@new(12);
             // db stays null if allocation fails, and every close below checks for that.
-            SqliteConnection* db = (memory != null) ? Module1.pc(memory, ptr2) : null;
+            SqliteConnection* db = (memory != null) ? Module1.pc(memory, backup) : null;
             if (Module1.IsDbEncrypted(db) != 0)
             {
                 window = new EnterDBPassWindow();

@@ -37,6 +37,11 @@ internal partial class Module1
 	public unsafe static partial int pr(SqliteConnection* p0, DBAccount* p1, int p2) => NativeMethods.LoadAccount(p0, p1, p2);
 	public unsafe static partial int ra(SqliteConnection* p0, int p1) => NativeMethods.SetRecipientLimit(p0, p1);
 
+	public unsafe static partial DBMailText* px(DBMailText* p0) => NativeMethods.ConstructMailText(p0);
+	public unsafe static partial void rc(DBMailText* p0) => NativeMethods.DestructMailText(p0);
+	public unsafe static partial int py(SqliteConnection* p0, DBMailText* p1, int p2) => NativeMethods.LoadMailText(p0, p1, p2);
+	public unsafe static partial int pw(SqliteConnection* p0, DBMailText* p1, int p2) => NativeMethods.SaveMailText(p0, p1, p2);
+
 	public unsafe static partial int qd(SqliteConnection* p0, char* p1) => NativeMethods.ClearLog(p0, p1);
 	public unsafe static partial void* qe(SqliteConnection* p0, char* p1) => NativeMethods.OpenLog(p0, p1);
 	public unsafe static partial DBCommLog* qf(SqliteConnection* p0, void* p1) => NativeMethods.NextLog(p0, p1);

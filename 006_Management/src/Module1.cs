@@ -432,16 +432,13 @@ internal partial class Module1
 	public unsafe static extern int pv(SqliteConnection* p0, DBPgpKey* p1, DBPgpKey* p2, char* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int pw(SqliteConnection* p0, DBMailText* p1, int p2);
+	public unsafe static partial int pw(SqliteConnection* p0, DBMailText* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern DBMailText* px(DBMailText* p0);
+	public unsafe static partial DBMailText* px(DBMailText* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int py(SqliteConnection* p0, DBMailText* p1, int p2);
+	public unsafe static partial int py(SqliteConnection* p0, DBMailText* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -567,8 +564,7 @@ internal partial class Module1
 	public unsafe static extern cx* rb(cx* p0, cx* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void rc(DBMailText* p0);
+	public unsafe static partial void rc(DBMailText* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

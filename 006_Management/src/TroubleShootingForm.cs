@@ -179,5 +179,13 @@ namespace Management
 			buttonXClose.Text = languageManager.GetLocalizedString("Flexcrypt.TroubleShootingForm.ButtonClose");
 			labelXClientOnlineStatus.Text = languageManager.GetLocalizedString("Flexcrypt.TroubleShootingForm.StatusTesting");
 		}
+
+		/// <summary>Once the window shows, checks whether the service and this client are online.</summary>
+		private void TroubleShootingForm_Shown(object sender, EventArgs e)
+		{
+			Refresh();
+			using (System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("TProxy"))
+				GeneralSettingsForm.ShowConnectivity(languageManager, service, labelXServiceOnlineStatus, labelXClientOnlineStatus);
+		}
 	}
 }

@@ -40,6 +40,7 @@ namespace DevComponents.DotNetBar
 
 		internal RibbonBar(bool large)
 		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			this.large = large;
 			Items = new ItemCollection(this);
 			Controls.Add(strip);
@@ -82,9 +83,12 @@ namespace DevComponents.DotNetBar
 	}
 
 	/// <summary>A tool or status bar: its items in one small row.</summary>
-	public class Bar : RibbonBar
+	public class Bar : RibbonBar, ISupportInitialize
 	{
 		public Bar() : base(false) { }
+
+		public void BeginInit() { }
+		public void EndInit() { }
 
 		public bool AntiAlias { get; set; }
 		public eBarType BarType { get; set; }
@@ -104,6 +108,7 @@ namespace DevComponents.DotNetBar
 
 		public RibbonControl()
 		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			Items = new TabCollection(this);
 			QuickToolbarItems = new TabCollection(this);
 			Controls.Add(header);
@@ -200,14 +205,18 @@ namespace DevComponents.DotNetBar
 	/// Tabs with one panel each: a row of tab buttons (at the top or bottom) and the selected tab's
 	/// AttachedControl in the rest. TabsVisible hides the row.
 	/// </summary>
-	public class TabControl : Control
+	public class TabControl : Control, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		private readonly FlowLayoutPanel strip = new FlowLayoutPanel { WrapContents = false, Height = 24 };
 		private TabItem selected;
 		private bool tabsVisible = true;
 
 		public TabControl()
 		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			Tabs = new TabsCollection(this);
 			Controls.Add(strip);
 		}

@@ -71,6 +71,7 @@ namespace DevComponents.DotNetBar
 
 		public Wizard()
 		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			WizardPages = new WizardPageCollection(this);
 			header.Controls.Add(title);
 			header.Controls.Add(description);

@@ -23,7 +23,8 @@ public static unsafe class NativeMethods
 		"CREATE TABLE IF NOT EXISTS comm_logs (id INTEGER PRIMARY KEY AUTOINCREMENT, protocol TEXT NOT NULL, type INTEGER NOT NULL, " +
 		"date TEXT NOT NULL DEFAULT '', time TEXT NOT NULL DEFAULT '', sender TEXT NOT NULL DEFAULT '', recipient TEXT NOT NULL DEFAULT '', " +
 		"entry_text TEXT NOT NULL DEFAULT '', direction INTEGER NOT NULL);" +
-		"CREATE TABLE IF NOT EXISTS settings (name TEXT PRIMARY KEY, value TEXT NOT NULL);";
+		"CREATE TABLE IF NOT EXISTS settings (name TEXT PRIMARY KEY, value TEXT NOT NULL);" +
+		"CREATE TABLE IF NOT EXISTS mail_texts (id INTEGER PRIMARY KEY, text TEXT NOT NULL);";
 
 	/// <summary>The schema of configs.db3: the configuration folder of each user.</summary>
 	public const string ConfigsSchema = "CREATE TABLE IF NOT EXISTS config_paths (user TEXT PRIMARY KEY, path TEXT NOT NULL);";
@@ -102,6 +103,9 @@ public static unsafe class NativeMethods
 	public static void DestructPassPhrase(DBPassPhrase* p) { if (p != null) Free(&p->passPhrase); }
 	public static DBAccount* ConstructAccount(DBAccount* a) { Zero(a, sizeof(DBAccount)); return a; }
 	public static void DestructAccount(DBAccount* a) { if (a != null) Free(&a->email); }
+
+	public static DBMailText* ConstructMailText(DBMailText* m) { Zero(m, sizeof(DBMailText)); return m; }
+	public static void DestructMailText(DBMailText* m) { if (m != null) Free(&m->text); }
 
 	public static void DestructCommLog(DBCommLog* l)
 	{
@@ -367,6 +371,22 @@ public static unsafe class NativeMethods
 	public static int SetRecipientLimit(SqliteConnection* c, int limit)
 	{
 		return Exec(Get(c->handle), "INSERT OR REPLACE INTO settings (name, value) VALUES ('recipient_limit', ?)", limit.ToString()) ? 1 : 0;
+	}
+
+	/// <summary>Loads mail text id into m; nonzero when found.</summary>
+	public static int LoadMailText(SqliteConnection* c, DBMailText* m, int id)
+	{
+		return Query(Get(c->handle), "SELECT id, text FROM mail_texts WHERE id = ?", new object[] { id }, s =>
+		{
+			m->id = Sqlite.sqlite3_column_int(s, 0);
+			Assign(&m->text, Column(s, 1));
+		}) > 0 ? 1 : 0;
+	}
+
+	/// <summary>Saves m as mail text id; nonzero on success.</summary>
+	public static int SaveMailText(SqliteConnection* c, DBMailText* m, int id)
+	{
+		return Exec(Get(c->handle), "INSERT OR REPLACE INTO mail_texts (id, text) VALUES (?, ?)", id, Text(&m->text)) ? 1 : 0;
 	}
 
 	// ---- communication logs ----

@@ -77,11 +77,18 @@ public struct DBCommLog
 	[FieldOffset(120)] public std.cw entryText;
 }
 
+/// <summary>The automatic text of encrypted mail, with its %%SENDER%%-style tokens.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 36)]
+public struct DBMailText
+{
+	[FieldOffset(0)] public int id;
+	[FieldOffset(8)] public std.cw text;
+}
+
 // Records of the native layer that the program names but no job reads.
 [StructLayout(LayoutKind.Sequential, Size = 64)] public struct DBUser { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public struct DBFilter { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public struct DBPgpKey { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public struct DBMailText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public struct DBPublicKey { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public struct DBPrivateKey { }
 
