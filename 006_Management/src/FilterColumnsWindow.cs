@@ -43,7 +43,7 @@ namespace Management
 			this.Controls.Add(this.panelFilters);
 			this.Controls.Add(this.panelButtons);
 			this.CancelButton = this.buttonXCancel;
-			this.ClientSize = new Size(760, 300);
+			this.ClientSize = new Size(780, 300);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;

@@ -266,7 +266,7 @@ namespace Management
                     }
                     // The visible cell shows a masked string, and the plain password is kept in
                     // the Tag.
-                    this.dataGridViewIM.SelectedRows[0].Cells[3].Value = SISAfreeMain.CreateAsterixString(window.textBoxPassword.Text);
+                    this.dataGridViewIM.SelectedRows[0].Cells[3].Value = this.CreateAsterixString(window.textBoxPassword.Text);
                     this.dataGridViewIM.SelectedRows[0].Cells[3].Tag = window.textBoxPassword.Text;
                     // Frees the native records only after every field has been read back. The
                     // resolver is released without a null check, while the passphrase is released

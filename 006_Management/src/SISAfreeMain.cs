@@ -6,7 +6,6 @@ using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Editors;
 using Management;
 using Microsoft.Win32;
 using QlmLicenseLib;
@@ -531,6 +530,9 @@ namespace Management
                 {
                 }
             }
+
+            // Last, as Mono's ServiceController throws NotImplementedException here.
+            serviceControllerTProxy.ServiceName = "TProxy";
         }
 
         /// <summary>

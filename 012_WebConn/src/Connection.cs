@@ -31,7 +31,8 @@ namespace WebConn
                 // installTicks 3, messageTicks 12 and imMessageTicks 5 give "SEMSEC_3_12_5_DUMMYMAC".
                 str = "SEMSEC_" + installTicks + "_" + messageTicks + "_" + imMessageTicks + "_" + mac;
 
-                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(that + str);
+                // The data is escaped, so a field holding '&', '#' or '+' reaches the server whole.
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(that + Uri.EscapeDataString(str));
                 req.MaximumAutomaticRedirections = 4;
                 // This limit is in kilobytes, so response headers may total 4 KB.
                 req.MaximumResponseHeadersLength = 4;
@@ -84,7 +85,8 @@ namespace WebConn
 
                 str = "SEMSEC!" + fName + "!" + lName + "!" + cName + "!" + email + "!" + use + "!" + mac;
 
-                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(that + str);
+                // The data is escaped, so a field holding '&', '#' or '+' reaches the server whole.
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(that + Uri.EscapeDataString(str));
                 req.MaximumAutomaticRedirections = 4;
                 req.MaximumResponseHeadersLength = 4;
                 req.ReadWriteTimeout = 10000;

@@ -103,20 +103,45 @@ namespace DevComponents.DotNetBar
 	public class RibbonControl : Control
 	{
 		private readonly FlowLayoutPanel header = new FlowLayoutPanel { WrapContents = false, Height = 28 };
-		private readonly Label title = new Label { AutoSize = true, Padding = new Padding(8, 6, 8, 0) };
+		private readonly Panel caption = new Panel { Height = 24 };
+		private readonly Label title = new Label { AutoSize = true, Padding = new Padding(8, 5, 8, 0) };
+		private readonly FlowLayoutPanel captionButtons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Right, Width = 60 };
 		private RibbonTabItem selected;
+		private int quickCount;
+		private Point dragFrom;
+		private bool captionVisible;
 
 		public RibbonControl()
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			Items = new TabCollection(this);
 			QuickToolbarItems = new TabCollection(this);
+			// The caption of a borderless ribbon form: its title, minimize and close, and dragging moves the form.
+			Button close = new Button { Text = "X", Size = new Size(24, 20), FlatStyle = FlatStyle.Flat, Name = "captionClose" };
+			Button minimize = new Button { Text = "_", Size = new Size(24, 20), FlatStyle = FlatStyle.Flat, Name = "captionMinimize" };
+			close.Click += delegate { FindForm()?.Close(); };
+			minimize.Click += delegate { Form f = FindForm(); if (f != null) f.WindowState = FormWindowState.Minimized; };
+			captionButtons.Controls.Add(close);
+			captionButtons.Controls.Add(minimize);
+			caption.Controls.Add(title);
+			caption.Controls.Add(captionButtons);
+			MouseEventHandler down = (s, e) => dragFrom = e.Location;
+			MouseEventHandler move = (s, e) =>
+			{
+				Form f = FindForm();
+				if (e.Button == MouseButtons.Left && f != null)
+					f.Location = new Point(f.Left + e.X - dragFrom.X, f.Top + e.Y - dragFrom.Y);
+			};
+			caption.MouseDown += down; caption.MouseMove += move;
+			title.MouseDown += down; title.MouseMove += move;
+			caption.Visible = false;
+			Controls.Add(caption);
 			Controls.Add(header);
 		}
 
 		public TabCollection Items { get; private set; }
 		public TabCollection QuickToolbarItems { get; private set; }
-		public bool CaptionVisible { get; set; }
+		public bool CaptionVisible { get { return captionVisible; } set { captionVisible = value; caption.Visible = value; PerformLayout(); } }
 		public Font KeyTipsFont { get; set; }
 		public eDotNetBarStyle Style { get; set; }
 		public int TabGroupHeight { get; set; }
@@ -142,32 +167,38 @@ namespace DevComponents.DotNetBar
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
 			base.OnControlAdded(e);
-			if (e.Control != header)
+			if (e.Control != header && e.Control != caption)
 				e.Control.Dock = DockStyle.None;
 		}
 
 		protected override void OnLayout(LayoutEventArgs e)
 		{
-			header.SetBounds(0, 0, Width, header.Height);
+			int top = captionVisible ? caption.Height : 0;
+			caption.SetBounds(0, 0, Width, caption.Height);
+			header.SetBounds(0, top, Width, header.Height);
+			top += header.Height;
 			foreach (Control c in Controls)
-				if (c != header)
-					c.SetBounds(0, header.Height, Width, Math.Max(0, Height - header.Height));
+				if (c != header && c != caption)
+					c.SetBounds(0, top, Width, Math.Max(0, Height - top));
 		}
 
 		internal void AddView(TabCollection collection, BaseItem item)
 		{
 			if (collection == QuickToolbarItems)
 			{
+				// The quick-access items (the File button among them) come first in the row.
 				if (item.Visible)
-					header.Controls.Add(ItemMenu.View(item, false));
-				if (header.Controls.Contains(title))
-					header.Controls.SetChildIndex(title, header.Controls.Count - 1);
+				{
+					Control quick = ItemMenu.View(item, false);
+					header.Controls.Add(quick);
+					header.Controls.SetChildIndex(quick, quickCount++);
+				}
 				return;
 			}
 			Control view = ItemMenu.View(item, false);
 			if (item is RibbonTabItem tab)
 			{
-				view = new Button { AutoSize = true, Text = tab.Text, Name = tab.Name, FlatStyle = FlatStyle.Flat };
+				view = new Button { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(6, 0, 6, 0), Text = tab.Text, Name = tab.Name, FlatStyle = FlatStyle.Flat };
 				((Button)view).FlatAppearance.BorderSize = 0;
 				Button b = (Button)view;
 				tab.ViewChanged += delegate { b.Text = tab.Text; b.Visible = tab.Visible; b.BackColor = tab.Checked ? SystemColors.ControlLightLight : Color.Transparent; };
@@ -177,9 +208,6 @@ namespace DevComponents.DotNetBar
 					SelectedRibbonTabItem = tab;
 			}
 			header.Controls.Add(view);
-			if (!header.Controls.Contains(title))
-				header.Controls.Add(title);
-			header.Controls.SetChildIndex(title, header.Controls.Count - 1);
 		}
 
 		public class TabCollection : Collection<BaseItem>
@@ -277,7 +305,7 @@ namespace DevComponents.DotNetBar
 
 		internal void AddView(TabItem tab)
 		{
-			Button b = new Button { AutoSize = true, Text = tab.Text, Name = tab.Name, FlatStyle = FlatStyle.Flat };
+			Button b = new Button { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(6, 0, 6, 0), Text = tab.Text, Name = tab.Name, FlatStyle = FlatStyle.Flat };
 			b.FlatAppearance.BorderSize = 0;
 			tab.ViewChanged += delegate { b.Text = tab.Text; b.Visible = tab.Visible; b.BackColor = tab.Checked ? SystemColors.ControlLightLight : Color.Transparent; };
 			b.Click += delegate { SelectedTab = tab; tab.RaiseClick(null); };

@@ -45,9 +45,10 @@ namespace DevComponents.DotNetBar
 		public ItemStyle BackgroundStyle { get; } = new ItemStyle();
 		public bool WordWrap { get; set; }
 
+		/// <summary>Set with markup; reads back (and draws) as the plain text.</summary>
 		public override string Text
 		{
-			get { return markup; }
+			get { return base.Text; }
 			set { markup = value ?? ""; base.Text = Markup.Plain(markup); }
 		}
 
