@@ -203,8 +203,10 @@ namespace Chilkat
 		{
 			try
 			{
+				// Saved through a stream: DotNetZip refuses a path ending in .exe.
 				using (ZipFile zf = Build())
-					zf.Save(path);
+				using (FileStream file = File.Create(path))
+					zf.Save(file);
 				return true;
 			}
 			catch (Exception e)

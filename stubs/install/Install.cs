@@ -1,6 +1,7 @@
 // Stand-in for the installer's part, for a run on this machine: writes HKLM\SOFTWARE\LanvoTor
-// (the install path, Registered, and the Register subkey) into Mono's registry and puts the
-// configuration templates in the common folder (CommonApplicationData\LanvoTor\Flexcrypt).
+// (the install path, Registered, and the Register subkey) into Mono's registry, puts the
+// configuration templates in the common folder (CommonApplicationData\LanvoTor\Flexcrypt) and
+// RegAsm.exe (stubs/RegAsm) in the runtime's folder.
 //   usage: Install.exe [INSTALL-FOLDER]   (default: the folder this program is in)
 using System;
 using System.IO;
@@ -29,6 +30,10 @@ namespace Install
 						if (register.GetValue(name) == null)
 							register.SetValue(name, "");
 			}
+			// RegAsm, which the .NET Framework keeps in its runtime folder, where RegisterCOM runs it.
+			string regAsm = Path.Combine(installPath, "RegAsm.exe");
+			if (File.Exists(regAsm))
+				File.Copy(regAsm, Path.Combine(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory(), "RegAsm.exe"), true);
 			string templates = Path.Combine(installPath, "config");
 			string common = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "LanvoTor", "Flexcrypt");
 			foreach (string file in Directory.GetFiles(templates, "*.config", SearchOption.AllDirectories))

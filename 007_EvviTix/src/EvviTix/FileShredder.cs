@@ -264,9 +264,9 @@ namespace EvviTix
                     DateTime finished = new DateTime();
                     finished = DateTime.Now;
 
-                    // sizeOfFileMB is 0 for files under 1 MB. The double division then gives
-                    // Infinity or NaN, which carries into the estimate.
-                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileShredder.sizeOfFileMB();
+                    // Seconds per MB, from the file's size in MB as a fraction, so files under
+                    // 1 MB give a finite speed too.
+                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileSizeMb;
 
                     estimatedSecondsLeft = calculateTimeLeftSeconds(megaBytesLeftToShred, fileSizeMb, 1);
                     // Per-file steps go 14, 28 ... 84 after each pass and 100 after the seventh.
@@ -282,7 +282,7 @@ namespace EvviTix
                     }
                     finished = DateTime.Now;
 
-                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileShredder.sizeOfFileMB();
+                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileSizeMb;
 
                     estimatedSecondsLeft = calculateTimeLeftSeconds(megaBytesLeftToShred, fileSizeMb, 2);
                     args = new ShredderProgressChangedEventArgs(progressPercentageOverall, 28, file, WriteSpeedSecondsUsedPerMbWrite, estimatedSecondsLeft, null);
@@ -297,7 +297,7 @@ namespace EvviTix
                     }
                     finished = DateTime.Now;
 
-                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileShredder.sizeOfFileMB();
+                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileSizeMb;
 
                     estimatedSecondsLeft = calculateTimeLeftSeconds(megaBytesLeftToShred, fileSizeMb, 3);
                     args = new ShredderProgressChangedEventArgs(progressPercentageOverall, 42, file, WriteSpeedSecondsUsedPerMbWrite, estimatedSecondsLeft, null);
@@ -312,7 +312,7 @@ namespace EvviTix
                     }
                     finished = DateTime.Now;
 
-                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileShredder.sizeOfFileMB();
+                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileSizeMb;
 
                     estimatedSecondsLeft = calculateTimeLeftSeconds(megaBytesLeftToShred, fileSizeMb, 4);
                     args = new ShredderProgressChangedEventArgs(progressPercentageOverall, 56, file, WriteSpeedSecondsUsedPerMbWrite, estimatedSecondsLeft, null);
@@ -327,7 +327,7 @@ namespace EvviTix
                     }
                     finished = DateTime.Now;
 
-                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileShredder.sizeOfFileMB();
+                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileSizeMb;
 
                     estimatedSecondsLeft = calculateTimeLeftSeconds(megaBytesLeftToShred, fileSizeMb, 5);
                     args = new ShredderProgressChangedEventArgs(progressPercentageOverall, 70, file, WriteSpeedSecondsUsedPerMbWrite, estimatedSecondsLeft, null);
@@ -342,7 +342,7 @@ namespace EvviTix
                     }
                     finished = DateTime.Now;
 
-                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileShredder.sizeOfFileMB();
+                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileSizeMb;
 
                     estimatedSecondsLeft = calculateTimeLeftSeconds(megaBytesLeftToShred, fileSizeMb, 6);
                     args = new ShredderProgressChangedEventArgs(progressPercentageOverall, 84, file, WriteSpeedSecondsUsedPerMbWrite, estimatedSecondsLeft, null);
@@ -357,7 +357,7 @@ namespace EvviTix
                     }
                     finished = DateTime.Now;
 
-                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileShredder.sizeOfFileMB();
+                    WriteSpeedSecondsUsedPerMbWrite = (finished - started).TotalSeconds / fileSizeMb;
 
                     estimatedSecondsLeft = calculateTimeLeftSeconds(megaBytesLeftToShred, fileSizeMb, 7);
                     args = new ShredderProgressChangedEventArgs(progressPercentageOverall, 100, file, WriteSpeedSecondsUsedPerMbWrite, estimatedSecondsLeft, null);

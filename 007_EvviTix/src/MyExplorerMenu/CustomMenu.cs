@@ -103,7 +103,7 @@ namespace MyExplorerMenu
                     encryptForm = new EncryptForm( languageManager);
                 } catch (Exception ex)
                 {
-                    MessageBox.Show("Exception in CustomMenu", ex.ToString());
+                    MessageBox.Show(ex.ToString(), "Exception in CustomMenu");
                 }
 
                 // read path to exe
