@@ -21,6 +21,7 @@ namespace Flexcrypt.Tests
 
         public ShellTests()
         {
+            TestFolders.NewAppData();
             Directory.CreateDirectory(Path.Combine(dir, "docs", "sub"));
             File.WriteAllText(Path.Combine(dir, "report.txt"), "report");
             File.WriteAllText(Path.Combine(dir, "docs", "a.txt"), "a");

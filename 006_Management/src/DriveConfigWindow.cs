@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using LanvoTor;
 using Flexcrypt;
 using Nexus.Windows.Forms;

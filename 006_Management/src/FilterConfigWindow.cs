@@ -177,7 +177,7 @@ namespace Management
             else
             {
                 Debug.WriteLine("Not combo");
-                ((ConfigSetting) this.currentFilter.settings[args.ChangedItem.Label]).value = args.ChangedItem.Value;
+                ((ConfigSetting) this.currentFilter.settings[key]).value = args.ChangedItem.Value;
             }
         }
     }

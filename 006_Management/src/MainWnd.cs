@@ -929,8 +929,7 @@ namespace Management
         {
             PropertyValueChangedEventArgs a = (PropertyValueChangedEventArgs)e;
             System.Diagnostics.Debug.WriteLine("changed occured for: " + a.ChangedItem.Label);
-            // Grid labels carry a "Property" suffix that is stripped to find the setting key. The
-            // non-combo branch below uses the unstripped label as the key.
+            // Grid labels carry a "Property" suffix that is stripped to find the setting key.
             string match = a.ChangedItem.Label.Replace("Property", "");
 
             System.Diagnostics.Debug.WriteLine("which is a: " + ((ConfigSetting)currentFilter.settings[match]).value.GetType());
@@ -948,7 +947,7 @@ namespace Management
             else
             {
                 System.Diagnostics.Debug.WriteLine("Not combo");
-                ((ConfigSetting)currentFilter.settings[a.ChangedItem.Label]).value = a.ChangedItem.Value;
+                ((ConfigSetting)currentFilter.settings[match]).value = a.ChangedItem.Value;
             }
 
         }
@@ -975,7 +974,7 @@ namespace Management
             }
             else
             {
-                ((ConfigSetting)systemSettings.settings[a.ChangedItem.Label]).value = a.ChangedItem.Value;
+                ((ConfigSetting)systemSettings.settings[match]).value = a.ChangedItem.Value;
             }
 
 
@@ -1178,6 +1177,29 @@ namespace Management
 
             }
 
+        }
+
+        /// <summary>
+        /// Edits the double-clicked filter in FilterConfigWindow; Ok saves it to its file and shows
+        /// it in the column, Cancel reads the file back.
+        /// </summary>
+        private void FilterColumnDoubleClickEventHander(object sender, EventArgs e)
+        {
+            FilterColumn fc = (FilterColumn)sender;
+            FilterSettings fs = (FilterSettings)fc.filterSettings;
+            if (new FilterConfigWindow(fs).ShowDialog(this) == DialogResult.OK)
+                fs.SaveXmlToFile(fc.fileName);
+            else
+                fs.LoadXmlFromFile(fc.fileName);
+            MapSettingsToFilterColumnGUI(fc);
+        }
+
+        private void tabPageEventLog_VisibleChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void tabPageUsersKeys_VisibleChanged(object sender, EventArgs e)
+        {
         }
 
         private void MainWnd_Load(object sender, EventArgs e)
