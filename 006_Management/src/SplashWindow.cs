@@ -23,7 +23,6 @@ namespace Management
 		private readonly ProgressBarX progressBar = new ProgressBarX();
 		private readonly Timer timerNextStep = new Timer();
 		private int step;
-		private readonly System.Collections.Generic.List<string> problems = new System.Collections.Generic.List<string>();
 
 		public SplashWindow(RegistryKey rkeyLanvoTor, int vstat, bool performedConfigUpdate, bool winstart, LanguageManager languageManager)
 		{
@@ -68,7 +67,6 @@ namespace Management
 				catch (Exception exception)
 				{
 					Exception cause = exception.InnerException ?? exception;
-					this.problems.Add(name + ": " + cause.Message);
 					Console.Error.WriteLine("Start-up step " + name + " failed: " + cause);
 					this.labelStep.Text = (name == "QuickText" ? "The text hot key is not available: " : name + " failed: ") + cause.Message;
 					this.labelStep.Refresh();
@@ -83,8 +81,5 @@ namespace Management
 				this.SISAfreeMainWnd.Show();
 			this.Close();
 		}
-
-		/// <summary>The steps that failed, each with its reason.</summary>
-		public System.Collections.Generic.IList<string> Problems { get { return this.problems; } }
 	}
 }
