@@ -146,5 +146,22 @@ namespace Flexcrypt.Tests
                 Assert.Equal(FormWindowState.Normal, main.WindowState);
             });
         }
+
+        [Fact]
+        public void ClosingTheWindowAsksThenHidesItInTheTrayAndAboutShowsItsText()
+        {
+            Start(main =>
+            {
+                bool asked = false;
+                Ui.AnswerDialogs<MinimizeWindow>(w => { asked = true; Ui.Click(w, "buttonOk"); }, () => main.Close());
+                Assert.True(asked);
+                Assert.False(main.Visible);
+                Assert.True(Ui.Field<NotifyIcon>(main, "notifyIconTray").Visible);
+
+                string text = null;
+                Ui.AnswerDialogs<AboutWindow>(w => { text = Ui.Field<RichTextBox>(w, "richTextBox1").Text; w.Close(); }, () => Ui.Call(main, "buttonItemAbout_Click"));
+                Assert.Contains("http://www.product.example", text);
+            });
+        }
     }
 }

@@ -733,7 +733,7 @@ namespace Management
 
 
             showBallonTip = true;
-            systemShutdown = true;
+            systemShutdown = false;
 
 
             EncryptionInProgressList = new ArrayList();
