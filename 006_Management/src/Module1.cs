@@ -543,21 +543,50 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static partial int ra(SqliteConnection* p0, int p1);
 
+	[DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "FindWindowExA")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern HWND__* FindWindowExA(HWND__* p0, HWND__* p1, sbyte* p2, sbyte* p3);
 
+	[DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "FindWindowA")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern HWND__* FindWindowA(sbyte* p0, sbyte* p1);
 
+	[DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "GetWindowRect")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int GetWindowRect(HWND__* p0, tagRECT* p1);
 
+	[DllImport("user32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall, EntryPoint = "DrawAnimatedRects")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int DrawAnimatedRects(HWND__* p0, int p1, tagRECT* p2, tagRECT* p3);
+
+	/// <summary>
+	/// Draws the window's caption moving from the window to the taskbar's notification area; the
+	/// caller then hides the window.
+	/// </summary>
+	public unsafe static void MinimizeToTray(System.Windows.Forms.Form form, int mode)
+	{
+		const int IDANI_CAPTION = 3;
+		tagRECT from, to;
+		fixed (byte* trayClass = System.Text.Encoding.ASCII.GetBytes("Shell_TrayWnd\0"), notifyClass = System.Text.Encoding.ASCII.GetBytes("TrayNotifyWnd\0"))
+		{
+			try
+			{
+				HWND__* notifyArea = FindWindowExA(FindWindowA((sbyte*)trayClass, null), null, (sbyte*)notifyClass, null);
+				HWND__* window = (HWND__*)form.Handle.ToPointer();
+				GetWindowRect(window, &from);
+				GetWindowRect(notifyArea, &to);
+				DrawAnimatedRects(window, IDANI_CAPTION, &from, &to);
+			}
+			catch (EntryPointNotFoundException)
+			{
+				// Mono's user32 has no FindWindowA: the window is hidden without the animation.
+			}
+		}
+	}
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

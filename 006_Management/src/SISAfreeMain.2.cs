@@ -73,6 +73,7 @@ namespace Management
                 }
                 // Reached only when the program did not exit. The form goes to the tray and hides,
                 // and the process keeps running.
+                Module1.MinimizeToTray(this, 0);
                 base.Hide();
             }
             return;
