@@ -120,8 +120,13 @@ namespace Crypto
                     errorMsg = string.Format("Failed to assemble a message.\r\nElMime error code: {0:D}\r\n{1}",
                         errorCode, errorMsg);
                 }
-                // The assembled bytes are returned even when assembly failed, so a non-null result
-                // here does not prove success.
+                // The assembled bytes are returned only when assembly succeeded; a failed assembly
+                // yields a null result.
+                if ((errorCode != 0) && (errorCode != 1))
+                {
+                    stream.Close();
+                    return result;
+                }
                 result = stream.ToArray();
                 stream.Close();
                 return result;
@@ -433,7 +438,12 @@ namespace Crypto
                 errorMsg = string.Format("Failed to assemble a message.\r\nElMime error code: {0:D}\r\n{1}",
                     errorCode, errorMsg);
             }
-            // As in Encrypt, the bytes are returned even when assembly failed.
+            // As in Encrypt, the bytes are returned only when assembly succeeded.
+            if ((errorCode != 0) && (errorCode != 1))
+            {
+                stream.Close();
+                return result;
+            }
             result = stream.ToArray();
             stream.Close();
             return result;
