@@ -66,7 +66,7 @@ namespace Flexcrypt.Tests
                 zf["Email.html"].ExtractWithPassword(ms, "pw");
                 string html = Encoding.UTF8.GetString(ms.ToArray());
                 Assert.Contains("<title>Hi</title>", html);
-                Assert.Contains("<pre>Plain <text>", html);
+                Assert.Contains("<pre>Plain &lt;text&gt;", html);
             }
             Assert.Equal(PlainMail, Encoding.ASCII.GetString(crypto.DecryptZipFile(zip, Pass("pw"))));
             Assert.Null(crypto.DecryptZipFile(zip, Pass("wrong")));

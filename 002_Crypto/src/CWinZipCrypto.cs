@@ -82,8 +82,8 @@ namespace Crypto {
 		    StringBuilder wrapperHTML = new StringBuilder();
 		    wrapperHTML.AppendFormat("<html><head><META http-equiv=Content-Type content=\"text/html; charset=utf-8\"><title>{0}</title></head>" +
 									    "<body><pre>{1}</pre></body></html>",
-									    emailObj.Subject,
-									    emailObj.GetPlainTextBody());
+									    System.Security.SecurityElement.Escape(emailObj.Subject),
+									    System.Security.SecurityElement.Escape(emailObj.GetPlainTextBody()));
 		    byte[] header = Encoding.UTF8.GetBytes(wrapperHTML.ToString());
 		    sourceStream.Write(header, 0, header.Length);
 		    sourceStream.Close();
@@ -360,6 +360,9 @@ namespace Crypto {
 				    case "7bit":
 					    attachData = ((Node)entity.Body).String.ToByteArray();
 					    break;
+				    case "quoted-printable":
+					    attachData = new QuotedPrintableDecoder().Decode(((Node)entity.Body).String).Data;
+					    break;
 				    default: //no encoding (i.e. binary data)
 					    attachData = ((Node)entity.Body).String.ToByteArray();
 					    break;
@@ -397,6 +400,8 @@ namespace Crypto {
 		    string prefix_charset = outputFilename.Substring(cQuoted + 1, bQuoted - 2);
 		    int eQuoted = outputFilename.LastIndexOf("?");
 		    outputFilename = outputFilename.Substring(bQuoted + 3, (eQuoted - bQuoted - 1) - 2);
+		    chilkatCharset.FromCharset = prefix_charset;
+		    outputFilename = chilkatCharset.ConvertToUnicode(new ByteString(outputFilename).ToByteArray());
 	    }
 	    else {
 		    //decode base64
