@@ -400,7 +400,7 @@ namespace Management
 			this.buttonXChangePassword.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.buttonXChangePassword.AutoSize = true;
 			this.buttonXChangePassword.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-			this.buttonXChangePassword.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.buttonXChangePassword.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.buttonXChangePassword.Location = new System.Drawing.Point(57, 95);
 			this.buttonXChangePassword.Name = "buttonXChangePassword";
 			this.buttonXChangePassword.Size = new System.Drawing.Size(95, 23);
