@@ -38,11 +38,11 @@ namespace Management
 			{
 				case ChannelType.Passphrase:
 					tabPagePassphrase.Visible = true;
-					tabPagePublicKey.Visible = false;
+					tabControlUser.TabPages.Remove(tabPagePublicKey);
 					break;
 
 				case ChannelType.RSAPublicKey:
-					tabPagePassphrase.Visible = false;
+					tabControlUser.TabPages.Remove(tabPagePassphrase);
 					tabPagePublicKey.Visible = true;
 					break;
 			}
