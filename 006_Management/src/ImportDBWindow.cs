@@ -204,9 +204,20 @@ namespace Management
                 Module1.pd(this.dbConnSys);
                 Module1.delete(this.dbConnSys);
             }
-            // If the copy throws, the exception leaves this handler with dbConnSys already
-            // deleted.
-            File.Copy(this.textBoxXBackupFrom.Text, this.sourceDBFile, true);
+            // If the copy fails, the error is shown and the file at sourceDBFile is reopened below,
+            // so the handler still reports OK and the caller reloads in place of dbConnSys.
+            try
+            {
+                File.Copy(this.textBoxXBackupFrom.Text, this.sourceDBFile, true);
+            }
+            catch (IOException exception)
+            {
+                MessageBoxEx.Show(this, exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            catch (UnauthorizedAccessException exception)
+            {
+                MessageBoxEx.Show(this, exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
             SqliteConnection* ptr5 = (SqliteConnection*) Module1.@new(12);
             SqliteConnection* ptr6 = (ptr5 != null) ? Module1.pc(ptr5, ptr2) : null;
             // The copied file is reopened and handed to changeToNewBackup before this local handle
