@@ -26,19 +26,26 @@ namespace Flexcrypt.Tests
             Ui.Field<TextBox>(wizard, "textBoxXPassphrase").Text = "bob's passphrase";
             Ui.Field<ComboBox>(wizard, "comboBoxExBitLength").SelectedIndex = 1;
             wizard.radioButtonCreateNew.Checked = true;
-            Ui.Field<object>(wizard, "backgroundWorker").GetType();
-            typeof(MyPGPKeyWizard).GetMethod("backgroundWorker_DoWork", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(wizard, new object[] { null, null });
+            RunWorker(wizard);
             Summary = Ui.Field<TextBox>(wizard, "textBoxXSummary").Text;
 
             wizard.radioButtonExport.Checked = true;
             Ui.Field<TextBox>(wizard, "textBoxXPublicExport").Text = PublicFile;
             Ui.Field<TextBox>(wizard, "textBoxXPrivateExport").Text = SecretFile;
-            typeof(MyPGPKeyWizard).GetMethod("backgroundWorker_DoWork", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(wizard, new object[] { null, null });
+            RunWorker(wizard);
         }
 
         public readonly string Summary;
+
+        /// <summary>The wizard's work and its completion, in the order its BackgroundWorker raises them.</summary>
+        static void RunWorker(MyPGPKeyWizard wizard)
+        {
+            var work = new System.ComponentModel.DoWorkEventArgs(null);
+            typeof(MyPGPKeyWizard).GetMethod("backgroundWorker_DoWork", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(wizard, new object[] { null, work });
+            typeof(MyPGPKeyWizard).GetMethod("backgroundWorker_RunWorkerCompleted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(wizard, new object[] { null, new System.ComponentModel.RunWorkerCompletedEventArgs(work.Result, null, false) });
+        }
 
         public byte[] PublicText { get { return Encoding.Unicode.GetBytes(File.ReadAllText(PublicFile)); } }
         public byte[] SecretText { get { return Encoding.Unicode.GetBytes(File.ReadAllText(SecretFile)); } }
@@ -76,6 +83,9 @@ namespace Flexcrypt.Tests
             Ui.Field<TextBox>(wizard, "textBoxXImportPassword").Text = "wrong";
             var next = typeof(MyPGPKeyWizard).GetMethod("wizardPageImport_NextButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             var shown = Ui.AnswerMessageBoxes(DialogResult.OK, () => next.Invoke(wizard, new object[] { null, new System.ComponentModel.CancelEventArgs() }));
+            Assert.Equal("The passphrase does not open the private key.", Assert.Single(shown));
+            Ui.Field<TextBox>(wizard, "textBoxXImportPassword").Text = "";
+            shown = Ui.AnswerMessageBoxes(DialogResult.OK, () => next.Invoke(wizard, new object[] { null, new System.ComponentModel.CancelEventArgs() }));
             Assert.Equal("The passphrase does not open the private key.", Assert.Single(shown));
             Assert.False(wizard.updateKeys);
             Assert.Equal(0, ring.SecretCount);

@@ -1176,8 +1176,7 @@ namespace Management
 
 			try
 			{
-				// An empty password skips loading altogether. The flow then goes on to DoTasks
-				// without changing KeyRing.
+				// An empty password skips loading altogether and is reported as a wrong password.
 				if (textBoxXImportPublic.Text != "" &&
 					textBoxXImportPrivate.Text != "" &&
 					textBoxXImportPassword.Text != "")
@@ -1186,8 +1185,7 @@ namespace Management
 					pgpKeyRing.Load(textBoxXImportPublic.Text, textBoxXImportPrivate.Text, true);
 
 					// Only the first secret key and the first public key are taken. If either ring
-					// is empty, nothing is copied and wrongpassword stays false, so the wizard
-					// still goes on to DoTasks.
+					// is empty, nothing is copied and the import error is shown.
 					if (pgpKeyRing.SecretCount > 0 && pgpKeyRing.PublicCount>0)
 					{
 						// The passphrase has to be set on the loaded key before PassphraseValid
@@ -1207,7 +1205,14 @@ namespace Management
 						}
 						else wrongpassword = true;
 					}
+					else
+					{
+						e.Cancel = true;
+						MessageBoxEx.Show(this, languageManager.GetLocalizedString("Flexcrypt.MyPGPWizard.MSG.ImportError"), languageManager.GetLocalizedString("Error"), MessageBoxButtons.OK);
+						return;
+					}
 				}
+				else wrongpassword = true;
 			}
 			catch (System.Exception)
 			{
@@ -1270,10 +1275,14 @@ namespace Management
 		private void DoTasks()
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			// RunWorkerAsync throws while the worker is still busy, so Next and Back on this page
-			// are disabled for the length of the run.
+			// RunWorkerAsync throws while the worker is still busy, so Next and Back on the pages
+			// that start it are disabled for the length of the run.
 			this.wizardPageNewPass3.NextButtonEnabled = eWizardButtonState.False;
 			this.wizardPageNewPass3.BackButtonEnabled = eWizardButtonState.False;
+			this.wizardPageExport.NextButtonEnabled = eWizardButtonState.False;
+			this.wizardPageExport.BackButtonEnabled = eWizardButtonState.False;
+			this.wizardPageImport.NextButtonEnabled = eWizardButtonState.False;
+			this.wizardPageImport.BackButtonEnabled = eWizardButtonState.False;
 			wizardPGP.Cursor = Cursors.WaitCursor;
 			panelExWait.Visible = true;
 			// The timer only animates the bar so the user sees activity. It does not track how far
@@ -1348,13 +1357,13 @@ namespace Management
 				// Finish in both cases.
 				if (ok == true)
 				{
-					textBoxXSummary.Text =
+					e.Result =
 						languageManager.GetLocalizedString("Flexcrypt.MyPGPWizard.MSG.Created") +" " +
 						textBoxXEmail.Text; 
 				}
 				else
 				{
-					textBoxXSummary.Text =
+					e.Result =
 						languageManager.GetLocalizedString("Flexcrypt.MyPGPWizard.MSG.CreateError");
 				}
 
@@ -1366,7 +1375,7 @@ namespace Management
 				// Import chosen keys
 				if (radioButtonImport.Checked)
 				{
-					textBoxXSummary.Text =
+					e.Result =
 						languageManager.GetLocalizedString("Flexcrypt.MyPGPWizard.MSG.Imported") +
 						System.Environment.NewLine +
 						textBoxXImportPublic.Text+ System.Environment.NewLine + textBoxXImportPrivate.Text; 
@@ -1394,14 +1403,14 @@ namespace Management
 						}
 						if (ok == true)
 						{
-							textBoxXSummary.Text =
+							e.Result =
 								languageManager.GetLocalizedString("Flexcrypt.MyPGPWizard.MSG.Exported") +
 								System.Environment.NewLine +
 								textBoxXPublicExport.Text + System.Environment.NewLine + textBoxXPrivateExport.Text; 
 						}
 						else
 						{
-							textBoxXSummary.Text =
+							e.Result =
 								languageManager.GetLocalizedString("Flexcrypt.MyPGPWizard.MSG.ExportError");
 						}
 					}
@@ -1414,13 +1423,17 @@ namespace Management
 	
 
 		/// <summary>
-		/// Completion always selects Finish, whatever the result. The summary text written in
+		/// Completion always selects Finish, whatever the result. The summary text built in
 		/// DoWork carries the success or error message.
 		/// </summary>
 		private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			panelExWait.Visible = false;
 			this.timerWaitAnim.Stop();
+			if (e.Error == null)
+				textBoxXSummary.Text = (string)e.Result;
+			else
+				textBoxXSummary.Text = e.Error.Message;
 			this.wizardPGP.SelectedPage = wizardPageFinish;
 			Cursor.Current = Cursors.Default;
 			wizardPGP.Cursor = Cursors.Default;
