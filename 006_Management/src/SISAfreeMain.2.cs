@@ -30,6 +30,7 @@ namespace Management
                         e.Cancel = true;
                         return;
                     }
+                    return;
                 }
                 // The minimise question is shown at most once per run, because systemShutdown is
                 // set before the dialog opens. Later closes skip this block.
@@ -63,6 +64,7 @@ namespace Management
                                 e.Cancel = true;
                                 return;
                             }
+                            return;
                         }
                     }
                     else
@@ -646,6 +648,11 @@ namespace Management
             licWnd.ShowDialog();
         }
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(System.IntPtr hIcon);
+
+        private System.IntPtr trayAnimationHandle = System.IntPtr.Zero;
+
         private void timerEncryptionInProgress_Tick(object sender, System.EventArgs e)
         {
             System.IntPtr handle;
@@ -658,6 +665,11 @@ namespace Management
 
             handle = ((System.Drawing.Bitmap)iconsForm.imageListTrayicons.Images[trayAnimationIndex]).GetHicon();
             notifyIconTray.Icon = System.Drawing.Icon.FromHandle(handle);
+            if (trayAnimationHandle != System.IntPtr.Zero)
+            {
+                DestroyIcon(trayAnimationHandle);
+            }
+            trayAnimationHandle = handle;
         }
 
         private void dataGridViewMain_NewRowNeeded(object sender, System.Windows.Forms.DataGridViewRowEventArgs e)
