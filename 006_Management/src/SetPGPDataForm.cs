@@ -252,8 +252,9 @@ namespace Management
 					memoryStream.Close();
 					streamWriter.Close();
 					importOk = true;
-					// Ok has no DialogResult of its own, so Close is the only way it ends the
+					// Ok has no DialogResult of its own, so the OK result is set here to end the
 					// dialog, and only after the key parsed.
+					this.DialogResult = DialogResult.OK;
 					this.Close();
 				}catch (Exception)
 				{
