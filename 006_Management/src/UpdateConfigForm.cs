@@ -205,6 +205,13 @@ namespace Management
             // example, 30 ticks give 300, so the form closes 700 ms later.
             int elapsed = timeElapsed;
 
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Close();
+                return;
+            }
+
             // Below 1000 the remaining interval is at least 1, which a Timer needs.
             if (elapsed < 1000)
             {
