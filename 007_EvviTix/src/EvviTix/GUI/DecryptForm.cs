@@ -24,7 +24,7 @@ namespace EvviTix.GUI
             // Get the system path from the windows registry
             RegistryKey key = Registry.LocalMachine;
             RegistryKey theKey = key.OpenSubKey(@"SOFTWARE\LanvoTor");
-            systemPath = (String)theKey.GetValue("path");
+            systemPath = theKey != null ? (String)theKey.GetValue("path") : null;
             try
             {
 
