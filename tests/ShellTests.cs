@@ -130,13 +130,17 @@ namespace Flexcrypt.Tests
         {
             var menu = new MyExplorerMenu.CustomMenu();
             File.WriteAllText(P("old.emcf"), "x");
-            Assert.Empty(Mt.Explorer.Items(menu, new[] { P("old.emcf") }));
+            Assert.Equal("Decrypt using Evvitix", Assert.Single(Mt.Explorer.Items(menu, new[] { P("old.emcf") })).Text);
 
             var items = Mt.Explorer.Items(menu, new[] { P("report.txt") });
             var proposed = new List<string>();
             Assert.Empty(Encrypt("pw", "pw", () => Mt.Explorer.Click(items, "Encrypt", new[] { P("report.txt") }), proposed));
             Assert.Equal("report", Assert.Single(proposed));
             Assert.Equal("report", Open(P("report.exe"), "pw")["report.txt"]);
+
+            string[] apart = { P("docs/a.txt"), P("docs/sub/b.txt") };
+            Assert.Empty(Encrypt("pw", "pw", () => Mt.Explorer.Click(Mt.Explorer.Items(menu, apart), "Encrypt", apart), proposed));
+            Assert.Equal(new Dictionary<string, string> { { "a.txt", "a" }, { "sub/b.txt", "b" } }, Open(P("docs/a.exe"), "pw"));
         }
 
         [Fact]

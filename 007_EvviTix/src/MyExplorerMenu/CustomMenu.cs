@@ -41,6 +41,7 @@ namespace MyExplorerMenu
 
             // Finally, add our new MtExplorerMenuItem to the GUI
             MenuItems.Add(AddFlexcryptMenuEncrypt());
+            MenuItems.Add(AddFlexcryptMenuDecrypt());
 
             // read path to exe
             RegistryKey key = Registry.LocalMachine;
@@ -79,8 +80,7 @@ namespace MyExplorerMenu
                     {
                         if (index == 0 )
                         {
-                            // Every entry is rebuilt against the first item's directory, so items
-                            // from other folders would get wrong paths.
+                            // The first item's directory is used as the working folder.
                             parentPath   = Path.GetDirectoryName(selectedItems[index]);
                         }
                         string path1  = selectedItems[index];
@@ -89,7 +89,7 @@ namespace MyExplorerMenu
                         // GetFileName returns an empty string for paths ending in a separator,
                         // such as a drive root, so the full path is used instead.
                         if (flag2) str = path1;
-                        strArgs[index] = parentPath + @"\" + str;
+                        strArgs[index] = flag2 ? parentPath + @"\" + str : path1;
                     }
                     if (flag1)
                         text.Append("\n...");
