@@ -22,6 +22,7 @@ namespace FQT
 		public delegate IntPtr HookProc (int nCode, IntPtr wParam, ref KBDLLHOOKSTRUCT lParam);
 		const int WH_KEYBOARD_LL = 13;
 		const int WM_KEYUP = 257;
+		const int WM_SYSKEYUP = 261;
 		const int WM_USER = 1024;
 		
 		[DllImport ("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
@@ -89,7 +90,7 @@ namespace FQT
 				    && (sysKey2 == null || (System.Windows.Forms.Control.ModifierKeys & sysKey2.Value) != 0)) {
 					// The combination is swallowed on both key down and key up, but the event
 					// fires only once, on key up.
-					if ((int)wParam == WM_KEYUP) {
+					if ((int)wParam == WM_KEYUP || (int)wParam == WM_SYSKEYUP) {
 						// BeginInvoke returns at once, so handlers run on the form's thread and
 						// the hook callback stays short.
 						_Parent.BeginInvoke (new MethodInvoker (()=>DoOnKeyPressed ()));
