@@ -838,8 +838,7 @@ namespace Elnovik.Mime
 				entryOffset = (rpkt[rp++] & 0xff); entryOffset <<= 8;
 				entryOffset |= (rpkt[rp++] & 0xff); entryOffset <<= 8;
 				entryOffset |= (rpkt[rp++] & 0xff); entryOffset <<= 8;
-				// The top bit is masked off, so offsets and lengths stay non-negative and the
-				// bounds sum below does not go negative.
+				// The top bit is masked off, so offsets and lengths stay non-negative.
 				entryOffset |= (rpkt[rp++] & 0xff); entryOffset &= 0x7fffffff;
 
 				// Read the entry's length.
@@ -850,7 +849,7 @@ namespace Elnovik.Mime
 
 				// Raise exception if the components don't look OK.
 				if (entryOffset < headerOffset
-				    || len < entryOffset + entryLength)
+				    || len - entryOffset < entryLength)
 				{
 					string msg = "File has corrupt data";
 					throw new DecodeException(CorruptData, msg);
