@@ -41,6 +41,7 @@ namespace Elnovik.Mime
       // Any parse failure resets to the epoch instead of propagating, so callers cannot tell a bad
       // header from a real epoch date.
       mIsModified = false;
+      mText = null;
       try { ParseRfc822Date(mString); }
       catch (ParseException) { SetNullValue(); }
     }

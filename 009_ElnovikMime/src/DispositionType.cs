@@ -89,6 +89,7 @@ namespace Elnovik.Mime
     public override void Parse()
     {
       mIsModified = false;
+      mText = null;
       mType = "";
       mTypeEnum = DType.Null;
       mFilename = "";

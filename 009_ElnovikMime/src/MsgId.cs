@@ -36,6 +36,7 @@ namespace Elnovik.Mime {
     /// </summary>
     public override void Parse() {
       mIsModified = false;
+      mText = null;
       mLocalPart = "";
       mDomain = "";
       ByteStringBuilder bsb = new ByteStringBuilder();
