@@ -174,6 +174,8 @@ namespace LanvoTor
             // The whole client area is filled here, so the empty background override never leaves
             // gaps, and no separate erase pass runs before each paint.
             base.OnPaint(e);		
+            if(ClientRectangle.Width<=0 || ClientRectangle.Height<=0)
+                return;
             pen=new Pen(SolidColor,2.0f);
             solBrush=new SolidBrush(SolidColor);
             linBrush=new LinearGradientBrush(ClientRectangle, _colGradFrom ,  _colGradTo,  _fGradientAngle);
