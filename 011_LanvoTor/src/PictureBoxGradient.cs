@@ -16,16 +16,17 @@ namespace LanvoTor
 	{
 		#region Built-in vars
 		#region Mvars
-		private RectangleF mainRect_;
+		private RectangleF mainRect_=new RectangleF(0,0,0,5);
 		private float pos_;
-		private float stepSize_;
+		private float stepSize_=5;
 		private Color color1_;
 		private Color color2_;
 		private float gradientSize_;
-		private float gradientSizeProcent_;
+		private float gradientSizeProcent_=30;
+		private readonly object paintLock_=new object();
 		#endregion
 
-		private System.Timers.Timer timer_=new System.Timers.Timer();
+		private System.Timers.Timer timer_=new System.Timers.Timer(20);
 		private System.Drawing.Graphics graphics_;
 		#endregion
 
@@ -148,8 +149,11 @@ namespace LanvoTor
 		{
 			//Center gradient starting position when we stating (of cource it's can happend earlyer if 
 			//width of gradient is too big)
-			pos_=mainRect_.Width/2;
-			PaintGradient();
+			lock(paintLock_)
+			{
+				pos_=mainRect_.Width/2;
+				PaintGradient();
+			}
 		}
 
 		[System.ComponentModel.Category("Gradient")]
@@ -305,11 +309,14 @@ namespace LanvoTor
 		/// </summary>
 		protected virtual void OnTick(object sender, ElapsedEventArgs e)
 		{
-			pos_+=stepSize_;
-			// Once pos_ passes the width it goes back to 0, and the wrap pieces keep the band
-			// joined.
-			if(pos_>mainRect_.Width) pos_=0;
-			PaintGradient();
+			lock(paintLock_)
+			{
+				pos_+=stepSize_;
+				// Once pos_ passes the width it goes back to 0, and the wrap pieces keep the band
+				// joined.
+				if(pos_>mainRect_.Width) pos_=0;
+				PaintGradient();
+			}
 		}
 
 		private void EnumGradient()
