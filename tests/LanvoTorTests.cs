@@ -35,6 +35,11 @@ namespace Flexcrypt.Tests
             tabs.TabPages.Remove(tabs.TabPages[2]);
             Assert.Equal(1, tabs.CurrentPage);
             Assert.True(tabs.TabPages[1].Visible);
+
+            tabs.TabPages.Add(new LanvoTor.TabPage { Title = "Four" });
+            tabs.TabPages.Remove(tabs.TabPages[0]);
+            Assert.Equal("Two", tabs.TabPages[tabs.CurrentPage].Title);
+            Assert.False(tabs.TabPages[1].Visible);
         }
 
         [Fact]

@@ -113,7 +113,12 @@ namespace LanvoTor {
 		
         protected void TabPagesRemoveComplete(int index, TabPage value) {
             value.Hide();
-            // Keeps the same index if it still exists, otherwise moves to the new last page.
+            // A page removed before the selection shifts the selected index down so the same page
+            // stays selected. Otherwise keeps the same index if it still exists, or moves to the
+            // new last page.
+            if(index < curentPage) {
+                curentPage--;
+            }
             if(TabPages.Count > 0) {
                 if(CurrentPage < TabPages.Count) {
                     SetCurentPage(CurrentPage);
@@ -686,7 +691,7 @@ namespace LanvoTor {
                 if(curentPage < 0) {
                     // The first paint with pages sets the selection straight to StartPage, without
                     // raising CurrentPageChanged.
-                    TabPages[curentPage = StartPage].Visible = true;
+                    TabPages[curentPage = Math.Min(StartPage, TabPages.Count - 1)].Visible = true;
                 }
                 int i = (OverlapDirection == OverlapDirection.Default) ? 0 : (TabPages.Count -1);
                 int z = (OverlapDirection == OverlapDirection.Default) ? 1 : -1;
