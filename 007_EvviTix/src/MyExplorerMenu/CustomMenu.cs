@@ -74,8 +74,8 @@ namespace MyExplorerMenu
                     int  count = appendCount;
                     // The 10000 cap only limits count and decides whether "..." is appended; the
                     // loop below still walks every selected item.
-                    bool flag1 = count > 10000;
-                    if (flag1) count = 10000;
+                    bool moreThanShown = count > 10000;
+                    if (moreThanShown) count = 10000;
                     for (int index = 0; index < selectedItems.Count; ++index)
                     {
                         if (index == 0 )
@@ -83,15 +83,15 @@ namespace MyExplorerMenu
                             // The first item's directory is used as the working folder.
                             parentPath   = Path.GetDirectoryName(selectedItems[index]);
                         }
-                        string path1  = selectedItems[index];
-                        string str = Path.GetFileName(path1);
-                        bool   flag2 = str == null || str.Length == 0;
+                        string selectedPath  = selectedItems[index];
+                        string fileName = Path.GetFileName(selectedPath);
+                        bool   noFileName = fileName == null || fileName.Length == 0;
                         // GetFileName returns an empty string for paths ending in a separator,
                         // such as a drive root, so the full path is used instead.
-                        if (flag2) str = path1;
-                        strArgs[index] = flag2 ? parentPath + @"\" + str : path1;
+                        if (noFileName) fileName = selectedPath;
+                        strArgs[index] = noFileName ? parentPath + @"\" + fileName : selectedPath;
                     }
-                    if (flag1)
+                    if (moreThanShown)
                         text.Append("\n...");
                 }
                 else return;
@@ -151,21 +151,21 @@ namespace MyExplorerMenu
                 int count = appendCount;
                 // Only the first 9 items are copied, so strArgs entries from index 9 on stay null;
                 // just the first one is used below.
-                bool flag1 = count > 9;
-                if (flag1) count = 9;
+                bool moreThanShown = count > 9;
+                if (moreThanShown) count = 9;
                 for (int index = 0; index < count; ++index)
                 {
                     if (index == 0)
                     {
                         parentPath = Path.GetDirectoryName(selectedItems[index]);
                     }
-                    string path1 = selectedItems[index];
-                    string str = Path.GetFileName(path1);
-                    bool flag2 = str == null || str.Length == 0;
-                    if (flag2) str = path1;
-                    strArgs[index] = parentPath + @"\" + str;
+                    string selectedPath = selectedItems[index];
+                    string fileName = Path.GetFileName(selectedPath);
+                    bool noFileName = fileName == null || fileName.Length == 0;
+                    if (noFileName) fileName = selectedPath;
+                    strArgs[index] = parentPath + @"\" + fileName;
                 }
-                if (flag1)
+                if (moreThanShown)
                     text.Append("\n...");
             }
             else return;
