@@ -17,7 +17,7 @@ namespace Flexcrypt.Tests
 
         static char* S(string s) { return (char*)Marshal.StringToHGlobalUni(s); }
 
-        SqliteConnection* Open(string file) { return Module1.pc((SqliteConnection*)Module1.@new(12), S(file)); }
+        SqliteConnection* Open(string file) { return Module1.Open((SqliteConnection*)Module1.@new(12), S(file)); }
 
         static DataGridView EmailGrid()
         {
@@ -61,7 +61,7 @@ namespace Flexcrypt.Tests
         {
             string file = Path.Combine(dir, "logs.db3");
             SqliteConnection* c = Open(file);
-            Module1.pd(c);
+            Module1.Close(c);
             IntPtr db;
             sqlite3_open(file, out db);
             sqlite3_exec(db, "INSERT INTO comm_logs (protocol, type, date, time, sender, recipient, entry_text, direction) VALUES " +
@@ -87,17 +87,17 @@ namespace Flexcrypt.Tests
         [DllImport("libsqlcipher.so.0")] static extern int sqlite3_exec(IntPtr db, string sql, IntPtr cb, IntPtr arg, IntPtr err);
         [DllImport("libsqlcipher.so.0")] static extern int sqlite3_close(IntPtr db);
 
-        int Recipients(SqliteConnection* c) { int n; DBResolver* all = Module1.nr(c, &n); Module1.delete(all); return n; }
+        int Recipients(SqliteConnection* c) { int n; DBResolver* all = Module1.ListResolvers(c, &n); Module1.delete(all); return n; }
 
         [Fact]
         public void PasswordBackupIsRefusedWithoutItsPasswordAndRestoredWithIt()
         {
             string live = Path.Combine(dir, "keydb.db3");
             SqliteConnection* c = Open(live);
-            DBResolver* r = Module1.oj((DBResolver*)Module1.@new(88));
-            r->type = Module1.qp(c, S("EMAIL"));
-            Module1.om(&r->email, S("saved@example.com"));
-            Module1.og(c, r, null);
+            DBResolver* r = Module1.ConstructResolver((DBResolver*)Module1.@new(88));
+            r->type = Module1.TypeId(c, S("EMAIL"));
+            Module1.Assign(&r->email, S("saved@example.com"));
+            Module1.InsertResolver(c, r, null);
 
             string backup = Path.Combine(dir, "backup.flexbak");
             var export = new ExportDBWindow(live);
@@ -109,9 +109,9 @@ namespace Flexcrypt.Tests
             Assert.Equal("Backup completed.", Assert.Single(shown));
             SqliteConnection* check = Open(backup);
             Assert.NotEqual(0, Module1.IsDbEncrypted(check));
-            Module1.pd(check);
+            Module1.Close(check);
 
-            Module1.nn(c, r->id);
+            Module1.RemoveResolver(c, r->id);
             Assert.Equal(0, Recipients(c));
 
             var import = new ImportDBWindow(live, c);
@@ -127,7 +127,7 @@ namespace Flexcrypt.Tests
             c = Open(live);
             Assert.Equal(0, Module1.IsDbEncrypted(c));
             Assert.Equal(1, Recipients(c));
-            Module1.pd(c);
+            Module1.Close(c);
         }
 
         [Fact]

@@ -19,10 +19,10 @@ namespace Flexcrypt.Tests
 
         SqliteConnection* Open(string name)
         {
-            return Module1.pc((SqliteConnection*)Module1.@new(12), S(Path.Combine(dir, name)));
+            return Module1.Open((SqliteConnection*)Module1.@new(12), S(Path.Combine(dir, name)));
         }
 
-        void Close(SqliteConnection* c) { Module1.pd(c); Module1.delete(c); }
+        void Close(SqliteConnection* c) { Module1.Close(c); Module1.delete(c); }
 
         [DllImport("libsqlcipher.so.0")] static extern int sqlite3_open(string path, out IntPtr db);
         [DllImport("libsqlcipher.so.0")] static extern int sqlite3_exec(IntPtr db, string sql, IntPtr cb, IntPtr arg, IntPtr err);
@@ -39,14 +39,14 @@ namespace Flexcrypt.Tests
 
         int AddRecipient(SqliteConnection* c, string type, string address, int encryption, string secret)
         {
-            DBResolver* r = Module1.oj((DBResolver*)Module1.@new(88));
-            DBPassPhrase* p = Module1.oi((DBPassPhrase*)Module1.@new(36));
-            r->type = Module1.qp(c, S(type));
-            Module1.om(&r->email, S(address));
+            DBResolver* r = Module1.ConstructResolver((DBResolver*)Module1.@new(88));
+            DBPassPhrase* p = Module1.ConstructPassPhrase((DBPassPhrase*)Module1.@new(36));
+            r->type = Module1.TypeId(c, S(type));
+            Module1.Assign(&r->email, S(address));
             p->encryptionType = encryption;
-            Module1.om(&p->passPhrase, S(secret));
-            int id = Module1.og(c, r, p);
-            Module1.of(r); Module1.delete(r); Module1.oh(p); Module1.delete(p);
+            Module1.Assign(&p->passPhrase, S(secret));
+            int id = Module1.InsertResolver(c, r, p);
+            Module1.DestructResolver(r); Module1.delete(r); Module1.DestructPassPhrase(p); Module1.delete(p);
             return id;
         }
 
@@ -58,40 +58,40 @@ namespace Flexcrypt.Tests
             Assert.True(id > 0);
             Assert.Equal(0, AddRecipient(c, "EMAIL", "bob@example.com", 2, "again"));
 
-            DBResolver* r = Module1.oj((DBResolver*)Module1.@new(88));
-            DBPassPhrase* p = Module1.oi((DBPassPhrase*)Module1.@new(36));
-            Assert.Equal(1, Module1.qj(c, r, S("EMAIL"), S("bob@example.com")));
-            Assert.Equal(1, Module1.qk(c, p, S("EMAIL"), S("bob@example.com")));
+            DBResolver* r = Module1.ConstructResolver((DBResolver*)Module1.@new(88));
+            DBPassPhrase* p = Module1.ConstructPassPhrase((DBPassPhrase*)Module1.@new(36));
+            Assert.Equal(1, Module1.LoadResolver(c, r, S("EMAIL"), S("bob@example.com")));
+            Assert.Equal(1, Module1.LoadPassPhrase(c, p, S("EMAIL"), S("bob@example.com")));
             Assert.Equal(id, r->id);
             Assert.Equal(1, r->substitutionMode);
-            Assert.Equal("pw", new string(Module1.ot(&p->passPhrase)));
+            Assert.Equal("pw", new string(Module1.Data(&p->passPhrase)));
             Assert.Equal(2, p->encryptionType);
-            Assert.Equal(0, Module1.qj(c, r, S("ICQ"), S("bob@example.com")));
+            Assert.Equal(0, Module1.LoadResolver(c, r, S("ICQ"), S("bob@example.com")));
 
             r->substitutionMode = 3;
-            Module1.om(&r->email, S("robert@example.com"));
+            Module1.Assign(&r->email, S("robert@example.com"));
             p->encryptionType = 5;
-            Module1.om(&p->passPhrase, S("-----BEGIN PGP PUBLIC KEY BLOCK-----"));
-            Assert.NotEqual(0, Module1.ql(c, r));
-            Assert.NotEqual(0, Module1.qm(c, p));
+            Module1.Assign(&p->passPhrase, S("-----BEGIN PGP PUBLIC KEY BLOCK-----"));
+            Assert.NotEqual(0, Module1.SaveResolver(c, r));
+            Assert.NotEqual(0, Module1.SavePassPhrase(c, p));
 
-            DBResolver* back = Module1.oj((DBResolver*)Module1.@new(88));
-            DBPassPhrase* backPass = Module1.oi((DBPassPhrase*)Module1.@new(36));
-            Assert.Equal(1, Module1.qj(c, back, S("EMAIL"), S("robert@example.com")));
-            Assert.Equal(1, Module1.qk(c, backPass, S("EMAIL"), S("robert@example.com")));
+            DBResolver* back = Module1.ConstructResolver((DBResolver*)Module1.@new(88));
+            DBPassPhrase* backPass = Module1.ConstructPassPhrase((DBPassPhrase*)Module1.@new(36));
+            Assert.Equal(1, Module1.LoadResolver(c, back, S("EMAIL"), S("robert@example.com")));
+            Assert.Equal(1, Module1.LoadPassPhrase(c, backPass, S("EMAIL"), S("robert@example.com")));
             Assert.Equal(3, *(int*)((byte*)back + 72));
-            Assert.Equal("robert@example.com", new string(Module1.ot((std.cw*)((byte*)back + 16))));
+            Assert.Equal("robert@example.com", new string(Module1.Data((std.cw*)((byte*)back + 16))));
             Assert.Equal(5, backPass->encryptionType);
 
             int count;
-            DBResolver* all = Module1.nr(c, &count);
+            DBResolver* all = Module1.ListResolvers(c, &count);
             Assert.Equal(1, count);
             Assert.Equal(id, all[0].id);
-            Module1.of(all); Module1.delete(all);
+            Module1.DestructResolver(all); Module1.delete(all);
 
-            Assert.NotEqual(0, Module1.nn(c, id));
-            Assert.Equal(0, Module1.nn(c, id));
-            Assert.Equal(0, Module1.qj(c, back, S("EMAIL"), S("robert@example.com")));
+            Assert.NotEqual(0, Module1.RemoveResolver(c, id));
+            Assert.Equal(0, Module1.RemoveResolver(c, id));
+            Assert.Equal(0, Module1.LoadResolver(c, back, S("EMAIL"), S("robert@example.com")));
             Close(c);
         }
 
@@ -104,33 +104,33 @@ namespace Flexcrypt.Tests
                 "('POP3', 2, '2026-12-03', '12:00', 'me@b.c', 'z@b.c', 'failed', 0);" +
                 "INSERT INTO accounts (id, email) VALUES (1, 'me@example.com')");
             SqliteConnection* c = Open("logs.db3");
-            void* q = Module1.qe(c, S("POP3"));
+            void* q = Module1.OpenLog(c, S("POP3"));
             var rows = new System.Collections.Generic.List<string>();
-            for (DBCommLog* l = Module1.qf(c, q); l != null; l = Module1.qf(c, q))
+            for (DBCommLog* l = Module1.NextLog(c, q); l != null; l = Module1.NextLog(c, q))
             {
-                rows.Add(l->type + " " + new string(Module1.ot(&l->from)) + " " + new string(Module1.ot(&l->entryText)) + " " + l->direction);
-                Module1.qg(l);
+                rows.Add(l->type + " " + new string(Module1.Data(&l->from)) + " " + new string(Module1.Data(&l->entryText)) + " " + l->direction);
+                Module1.DestructCommLog(l);
                 Module1.delete(l);
             }
-            Module1.qh(c, q);
+            Module1.CloseLog(c, q);
             Assert.Equal(new[] { "1 a@b.c decrypted 1", "2 me@b.c failed 0" }, rows);
 
-            Assert.NotEqual(0, Module1.qd(c, S("POP3")));
-            q = Module1.qe(c, S("POP3"));
-            Assert.True(Module1.qf(c, q) == null);
-            Module1.qh(c, q);
-            q = Module1.qe(c, S("MSN"));
-            Assert.True(Module1.qf(c, q) != null);
-            Module1.qh(c, q);
+            Assert.NotEqual(0, Module1.ClearLog(c, S("POP3")));
+            q = Module1.OpenLog(c, S("POP3"));
+            Assert.True(Module1.NextLog(c, q) == null);
+            Module1.CloseLog(c, q);
+            q = Module1.OpenLog(c, S("MSN"));
+            Assert.True(Module1.NextLog(c, q) != null);
+            Module1.CloseLog(c, q);
 
-            DBAccount* a = Module1.qo((DBAccount*)Module1.@new(36));
-            Assert.Equal(1, Module1.pr(c, a, 1));
-            Assert.Equal("me@example.com", new string(Module1.ot(&a->email)));
-            Assert.Equal(0, Module1.pr(c, a, 2));
+            DBAccount* a = Module1.ConstructAccount((DBAccount*)Module1.@new(36));
+            Assert.Equal(1, Module1.LoadAccount(c, a, 1));
+            Assert.Equal("me@example.com", new string(Module1.Data(&a->email)));
+            Assert.Equal(0, Module1.LoadAccount(c, a, 2));
             Close(c);
 
             DBAccount empty = new DBAccount();
-            Assert.Equal("", new string(Module1.ot(&empty.email)));
+            Assert.Equal("", new string(Module1.Data(&empty.email)));
         }
 
         [Fact]
@@ -139,21 +139,21 @@ namespace Flexcrypt.Tests
             SqliteConnection* c = Open("secret.db3");
             AddRecipient(c, "ICQ", "12345", 1, "pw");
             Assert.Equal(0, Module1.IsDbEncrypted(c));
-            Assert.NotEqual(0, Module1.qv(c, S("backup password"), false));
+            Assert.NotEqual(0, Module1.Rekey(c, S("backup password"), false));
             Close(c);
 
             c = Open("secret.db3");
             Assert.NotEqual(0, Module1.IsDbEncrypted(c));
             Assert.Equal(0, Module1.sqlite3_key(c, S("wrong")));
             Assert.NotEqual(0, Module1.sqlite3_key(c, S("backup password")));
-            DBResolver* r = Module1.oj((DBResolver*)Module1.@new(88));
-            Assert.Equal(1, Module1.qj(c, r, S("ICQ"), S("12345")));
-            Assert.NotEqual(0, Module1.qw(c, null, true));
+            DBResolver* r = Module1.ConstructResolver((DBResolver*)Module1.@new(88));
+            Assert.Equal(1, Module1.LoadResolver(c, r, S("ICQ"), S("12345")));
+            Assert.NotEqual(0, Module1.ClearKey(c, null, true));
             Close(c);
 
             c = Open("secret.db3");
             Assert.Equal(0, Module1.IsDbEncrypted(c));
-            Assert.Equal(1, Module1.qj(c, r, S("ICQ"), S("12345")));
+            Assert.Equal(1, Module1.LoadResolver(c, r, S("ICQ"), S("12345")));
             Close(c);
         }
 
@@ -174,11 +174,11 @@ namespace Flexcrypt.Tests
             Assert.Equal(0, Module1.NeedToMergeKeyDb(l, cpath));
 
             local = Open("local.db3");
-            DBPassPhrase* p = Module1.oi((DBPassPhrase*)Module1.@new(36));
-            Assert.Equal(1, Module1.qk(local, p, S("EMAIL"), S("shared@example.com")));
+            DBPassPhrase* p = Module1.ConstructPassPhrase((DBPassPhrase*)Module1.@new(36));
+            Assert.Equal(1, Module1.LoadPassPhrase(local, p, S("EMAIL"), S("shared@example.com")));
             Assert.Equal(3, p->encryptionType);
-            Assert.Equal(1, Module1.qk(local, p, S("MSN"), S("friend@msn")));
-            Assert.Equal("mine", new string(Module1.ot(&p->passPhrase)));
+            Assert.Equal(1, Module1.LoadPassPhrase(local, p, S("MSN"), S("friend@msn")));
+            Assert.Equal("mine", new string(Module1.Data(&p->passPhrase)));
             Close(local);
             Assert.Equal(0, Module1.NeedToMergeKeyDb(l, S(Path.Combine(dir, "none.db3"))));
         }
@@ -193,8 +193,8 @@ namespace Flexcrypt.Tests
                 Assert.True(configs.DeleteConfigPathForUser("corp:alice"));
                 Assert.False(configs.DeleteConfigPathForUser("corp:alice"));
             }
-            SqliteConfigsConnection* c = Module1.pk((SqliteConfigsConnection*)Module1.@new(4), S(path));
-            Assert.Equal(1, Module1.pj(c, S("corp:bob"), S("/home/bob")));
+            SqliteConfigsConnection* c = Module1.OpenConfigs((SqliteConfigsConnection*)Module1.@new(4), S(path));
+            Assert.Equal(1, Module1.AddConfigPathForUser(c, S("corp:bob"), S("/home/bob")));
             Assert.Equal("/home/bob", NativeMethods.ConfigPathForUser(c, "corp:bob"));
             Module1.DeleteConfigsConnection(c, 1);
         }

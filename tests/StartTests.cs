@@ -35,7 +35,7 @@ namespace Flexcrypt.Tests
 
             string db = Path.Combine(common, "keydb.db3");
             File.Delete(db);
-            Module1.pd(Module1.pc((SqliteConnection*)Module1.@new(12), (char*)Marshal.StringToHGlobalUni(db)));
+            Module1.Close(Module1.Open((SqliteConnection*)Module1.@new(12), (char*)Marshal.StringToHGlobalUni(db)));
             IntPtr h;
             sqlite3_open(db, out h);
             sqlite3_exec(h, "INSERT INTO resolvers (id, type_id, identifier, nickname, substitution_mode) VALUES " +
@@ -110,9 +110,9 @@ namespace Flexcrypt.Tests
                 Assert.Equal("eve@example.com", mail.Rows[2].Cells[2].Value);
                 Assert.Equal("4711", Grid(main, "dataGridViewIM").Rows[1].Cells[0].Tag);
                 int count;
-                SqliteConnection* c = Module1.pc((SqliteConnection*)Module1.@new(12), (char*)Marshal.StringToHGlobalUni(Path.Combine(common, "keydb.db3")));
-                Module1.delete(Module1.nr(c, &count));
-                Module1.pd(c);
+                SqliteConnection* c = Module1.Open((SqliteConnection*)Module1.@new(12), (char*)Marshal.StringToHGlobalUni(Path.Combine(common, "keydb.db3")));
+                Module1.delete(Module1.ListResolvers(c, &count));
+                Module1.Close(c);
                 Assert.Equal(5, count);
 
                 bool asked = false;

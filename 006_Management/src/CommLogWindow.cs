@@ -589,12 +589,12 @@ namespace Management
 
                     // Both calls always run. The MSN call sits first in the condition below, so a
                     // failed ICQ call does not skip it.
-                    if (Module1.qd(sqlConnection, (char*)icqPtr.ToPointer()) == 0)
+                    if (Module1.ClearLog(sqlConnection, (char*)icqPtr.ToPointer()) == 0)
                         ok = false;
 
                     // A zero result from either call reports the error and leaves both grids
                     // untouched. The grids are cleared only when both calls return non-zero.
-                    if ((Module1.qd(sqlConnection, (char*)msnPtr.ToPointer()) == 0) || (!ok))
+                    if ((Module1.ClearLog(sqlConnection, (char*)msnPtr.ToPointer()) == 0) || (!ok))
                         MessageBoxEx.Show(this, languageManager.GetLocalizedString("Flexcrypt.CommLogForm.MSG.RemoveAllError"),
                             languageManager.GetLocalizedString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     else
@@ -612,7 +612,7 @@ namespace Management
                 {
                     // For EMAIL, the protocol name itself is passed. A zero result keeps the rows
                     // shown.
-                    if (Module1.qd(sqlConnection, (char*)ptr.ToPointer()) == 0)
+                    if (Module1.ClearLog(sqlConnection, (char*)ptr.ToPointer()) == 0)
                         MessageBoxEx.Show(this, languageManager.GetLocalizedString("Flexcrypt.CommLogForm.MSG.RemoveAllError"),
                             languageManager.GetLocalizedString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     else
@@ -660,13 +660,13 @@ namespace Management
         {
             IntPtr ptr = Marshal.StringToHGlobalUni(protocolName);
 
-            void* sqlQuery = Module1.qe(sqlConnection, (char*)ptr.ToPointer());
+            void* sqlQuery = Module1.OpenLog(sqlConnection, (char*)ptr.ToPointer());
 
             // When the query is null, no rows are added, but the name buffer is still freed and
             // both grids are still sorted.
             if (sqlQuery != null)
             {
-                DBCommLog* commLog = Module1.qf(sqlConnection, sqlQuery);
+                DBCommLog* commLog = Module1.NextLog(sqlConnection, sqlQuery);
                 if (commLog != null)
                 {
                     do
@@ -694,11 +694,11 @@ namespace Management
                             cellType.Value = "Error";
 
                         // date
-                        cellDate.Value = new String(Module1.ot(&commLog->date)) + " | " + new String(Module1.ot(&commLog->time));
+                        cellDate.Value = new String(Module1.Data(&commLog->date)) + " | " + new String(Module1.Data(&commLog->time));
 
-                        cellSender.Value = new String(Module1.ot(&commLog->from));
-                        cellRecipient.Value = new String(Module1.ot(&commLog->to));
-                        cellEntryText.Value = new String(Module1.ot(&commLog->entryText));
+                        cellSender.Value = new String(Module1.Data(&commLog->from));
+                        cellRecipient.Value = new String(Module1.Data(&commLog->to));
+                        cellEntryText.Value = new String(Module1.Data(&commLog->entryText));
 
                         // protocol: "Email", "MSN" or "ICQ"
                         cellProtocol.Value = protocolName == "EMAIL" ? "Email" : protocolName;
@@ -727,17 +727,17 @@ namespace Management
                             dataGridViewXLogsIn.Rows.Add(row);
 
                         // free the log item
-                        Module1.qg(commLog);
+                        Module1.DestructCommLog(commLog);
                         Module1.delete(commLog);
 
                         // go to the next log item
-                        commLog = Module1.qf(sqlConnection, sqlQuery);
+                        commLog = Module1.NextLog(sqlConnection, sqlQuery);
                     }
                     while (commLog != null);
                 }
 
                 // free query
-                Module1.qh(sqlConnection, sqlQuery);
+                Module1.CloseLog(sqlConnection, sqlQuery);
             }
 
             Marshal.FreeHGlobal(ptr);

@@ -322,7 +322,7 @@ namespace Management
 				{
 					if(destination != null)
 					{
-						dbToBackup = Module1.pc(destination, sqlName);
+						dbToBackup = Module1.Open(destination, sqlName);
 					}
 					else
 					{
@@ -347,7 +347,7 @@ namespace Management
 					char*password = (char*)passwordLocationPointer.ToPointer();
 
 					// A return of 0 counts as failure. Any other value counts as success.
-					if(Module1.qv(dbToBackup,password,false) == 0)
+					if(Module1.Rekey(dbToBackup,password,false) == 0)
 					{
 						isGood = false;
 					}
@@ -361,7 +361,7 @@ namespace Management
 					// freed.
 					if(dbToBackup != null)
 					{
-						Module1.pd(dbToBackup);
+						Module1.Close(dbToBackup);
 						Module1.delete(dbToBackup);
 					}
 
@@ -379,7 +379,7 @@ namespace Management
 				{
 					// The same 0-is-failure rule applies when the key is cleared for an
 					// unprotected export.
-					if(Module1.qw(dbToBackup,null,true) == 0)
+					if(Module1.ClearKey(dbToBackup,null,true) == 0)
 					{
 						isGood = false;
 					}
@@ -390,7 +390,7 @@ namespace Management
 
 					if(dbToBackup != null)
 					{
-						Module1.pd(dbToBackup);
+						Module1.Close(dbToBackup);
 						Module1.delete(dbToBackup);
 					}
 

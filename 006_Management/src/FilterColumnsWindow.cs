@@ -159,21 +159,21 @@ namespace Management
 		/// <summary>Edits the automatic text of encrypted mail (EditAutoTextForm) and saves it in the data layer.</summary>
 		private unsafe void buttonXAutoText_Click(object sender, EventArgs e)
 		{
-			DBMailText* mailText = Module1.px((DBMailText*)Module1.@new(36u));
+			DBMailText* mailText = Module1.ConstructMailText((DBMailText*)Module1.@new(36u));
 			try
 			{
-				Module1.py(this.sqlConnection, mailText, AutoTextId);
-				EditAutoTextForm form = new EditAutoTextForm(new string(Module1.ot(&mailText->text)), this.languageManager);
+				Module1.LoadMailText(this.sqlConnection, mailText, AutoTextId);
+				EditAutoTextForm form = new EditAutoTextForm(new string(Module1.Data(&mailText->text)), this.languageManager);
 				if (form.ShowDialog(this) != DialogResult.OK)
 					return;
 				IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(form.textBoxX.Text);
-				Module1.om(&mailText->text, (char*)text.ToPointer());
+				Module1.Assign(&mailText->text, (char*)text.ToPointer());
 				System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
-				Module1.pw(this.sqlConnection, mailText, AutoTextId);
+				Module1.SaveMailText(this.sqlConnection, mailText, AutoTextId);
 			}
 			finally
 			{
-				Module1.rc(mailText);
+				Module1.DestructMailText(mailText);
 				Module1.delete(mailText);
 			}
 		}

@@ -155,7 +155,7 @@ namespace Management
             char* backup = (char*) Marshal.StringToHGlobalUni(this.textBoxXBackupFrom.Text).ToPointer();
             SqliteConnection* memory = (SqliteConnection*) Module1.@new(12);
             // db stays null if allocation fails, and every close below checks for that.
-            SqliteConnection* db = (memory != null) ? Module1.pc(memory, backup) : null;
+            SqliteConnection* db = (memory != null) ? Module1.Open(memory, backup) : null;
             if (Module1.IsDbEncrypted(db) != 0)
             {
                 window = new EnterDBPassWindow();
@@ -169,7 +169,7 @@ namespace Management
                         MessageBoxEx.Show(this, "Wrong password.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         if (db != null)
                         {
-                            Module1.pd(db);
+                            Module1.Close(db);
                             Module1.delete(db);
                         }
                         return;
@@ -178,7 +178,7 @@ namespace Management
                     // is replaced.
                     if (db != null)
                     {
-                        Module1.pd(db);
+                        Module1.Close(db);
                         Module1.delete(db);
                     }
                 }
@@ -186,7 +186,7 @@ namespace Management
                 {
                     if (db != null)
                     {
-                        Module1.pd(db);
+                        Module1.Close(db);
                         Module1.delete(db);
                     }
                     return;
@@ -194,14 +194,14 @@ namespace Management
             }
             else if (db != null)
             {
-                Module1.pd(db);
+                Module1.Close(db);
                 Module1.delete(db);
             }
             // The live connection is closed first so the file is not held open while File.Copy
             // overwrites it.
             if (this.dbConnSys != null)
             {
-                Module1.pd(this.dbConnSys);
+                Module1.Close(this.dbConnSys);
                 Module1.delete(this.dbConnSys);
             }
             // If the copy fails, the error is shown and the file at sourceDBFile is reopened below,
@@ -219,13 +219,13 @@ namespace Management
                 MessageBoxEx.Show(this, exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             SqliteConnection* ptr5 = (SqliteConnection*) Module1.@new(12);
-            SqliteConnection* ptr6 = (ptr5 != null) ? Module1.pc(ptr5, ptr2) : null;
+            SqliteConnection* ptr6 = (ptr5 != null) ? Module1.Open(ptr5, ptr2) : null;
             // The copied file is reopened and handed to changeToNewBackup before this local handle
             // is closed.
             Module1.changeToNewBackup(ptr6);
             if (ptr6 != null)
             {
-                Module1.pd(ptr6);
+                Module1.Close(ptr6);
                 Module1.delete(ptr6);
             }
             // Setting DialogResult closes the modal window and reports OK. Cancel just closes the

@@ -125,7 +125,7 @@ namespace Management
             if (m_sqlcon != null)
             {
                 SqliteConnection *ptr = sqlConnection;
-                Module1.pd(ptr);
+                Module1.Close(ptr);
                 Module1.delete(ptr);
             }
         }
@@ -171,7 +171,7 @@ namespace Management
             statusLabel.Text = "Connecting to database...";
             statusLabel.Invalidate();
             // The database path is copied into unmanaged memory as UTF-16 so it can be passed as a
-            // char pointer. It must stay allocated until Module1.pc has returned, and is freed
+            // char pointer. It must stay allocated until Module1.Open has returned, and is freed
             // right after.
             IntPtr ptr_dbPath_unicode = Marshal.StringToHGlobalUni(systemPath + "\\keydb.db3");
             char *dbPath = (char *)ptr_dbPath_unicode.ToPointer();
@@ -180,14 +180,14 @@ namespace Management
             // null, and rm and the delete handlers then work with a null pointer.
             SqliteConnection* newConnection = (SqliteConnection*)Module1.@new(12U);
             SqliteConnection* m_pConnection;
-            // constructed is set only after Module1.pc returns normally. If pc throws, the finally
+            // constructed is set only after Module1.Open returns normally. If Open throws, the finally
             // releases the raw allocation, so no half-built connection is stored.
             bool constructed = false;
             try
             {
                 if (newConnection != null)
                 {
-                    m_pConnection = Module1.pc(newConnection, dbPath);
+                    m_pConnection = Module1.Open(newConnection, dbPath);
                 }
                 else
                 {
@@ -1256,7 +1256,7 @@ namespace Management
                     int wow = Convert.ToInt16(myNode.Tag);
                     // A result of 0 is reported as failure. The node is removed from the tree only
                     // for a nonzero result, keeping the view in step with the database.
-                    if (Module1.no(sqlConnection, wow) == 0)
+                    if (Module1.DeleteUser(sqlConnection, wow) == 0)
                         MessageBox.Show("Deletion failed!");
                     else
                         myNode.Remove();
@@ -1280,7 +1280,7 @@ namespace Management
                     // item is used, which matches MultiSelect being off.
                     int wow = Convert.ToInt16(myListView.SelectedItems[0].Tag);
                     // The row is removed only for a nonzero result from the database call.
-                    if (Module1.nn(sqlConnection, wow) == 0)
+                    if (Module1.RemoveResolver(sqlConnection, wow) == 0)
                         MessageBox.Show("Deletion failed!");
                     else
                         myListView.SelectedItems[0].Remove();

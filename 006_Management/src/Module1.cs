@@ -182,10 +182,10 @@ internal partial class Module1
 	public unsafe static extern void* nm(DBUser* p0, uint p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int nn(SqliteConnection* p0, int p1);
+	public unsafe static partial int RemoveResolver(SqliteConnection* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int no(SqliteConnection* p0, int p1);
+	public unsafe static partial int DeleteUser(SqliteConnection* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -200,7 +200,7 @@ internal partial class Module1
 	public unsafe static extern sbyte* _itoa(int p0, sbyte* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial DBResolver* nr(SqliteConnection* p0, int* p1);
+	public unsafe static partial DBResolver* ListResolvers(SqliteConnection* p0, int* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -259,23 +259,23 @@ internal partial class Module1
 	public unsafe static extern void oe(CPipeMessage* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void of(DBResolver* p0);
+	public unsafe static partial void DestructResolver(DBResolver* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int og(SqliteConnection* p0, DBResolver* p1);
+	public unsafe static extern int InsertResolver(SqliteConnection* p0, DBResolver* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void oh(DBPassPhrase* p0);
+	public unsafe static partial void DestructPassPhrase(DBPassPhrase* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int og(SqliteConnection* p0, DBResolver* p1, DBPassPhrase* p2);
+	public unsafe static partial int InsertResolver(SqliteConnection* p0, DBResolver* p1, DBPassPhrase* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial DBPassPhrase* oi(DBPassPhrase* p0);
+	public unsafe static partial DBPassPhrase* ConstructPassPhrase(DBPassPhrase* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial DBResolver* oj(DBResolver* p0);
+	public unsafe static partial DBResolver* ConstructResolver(DBResolver* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -286,7 +286,7 @@ internal partial class Module1
 	public unsafe static extern sbyte* ol(exception* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial cw* om(cw* p0, char* p1);
+	public unsafe static partial cw* Assign(cw* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -305,7 +305,7 @@ internal partial class Module1
 	public unsafe static extern DBUser* os(SqliteConnection* p0, int* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial char* ot(cw* p0);
+	public unsafe static partial char* Data(cw* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -343,10 +343,10 @@ internal partial class Module1
 	public static partial void exit(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial SqliteConnection* pc(SqliteConnection* p0, char* p1);
+	public unsafe static partial SqliteConnection* Open(SqliteConnection* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void pd(SqliteConnection* p0);
+	public unsafe static partial void Close(SqliteConnection* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -372,13 +372,13 @@ internal partial class Module1
 	public unsafe static partial int NeedToMergeKeyDb(char* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void pi(SqliteConfigsConnection* p0);
+	public unsafe static partial void CloseConfigs(SqliteConfigsConnection* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int pj(SqliteConfigsConnection* p0, char* p1, char* p2);
+	public unsafe static partial int AddConfigPathForUser(SqliteConfigsConnection* p0, char* p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial SqliteConfigsConnection* pk(SqliteConfigsConnection* p0, char* p1);
+	public unsafe static partial SqliteConfigsConnection* OpenConfigs(SqliteConfigsConnection* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -413,7 +413,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern int pr(SqliteConnection* p0, DBAccount* p1, char* p2);
+	public unsafe static extern int LoadAccount(SqliteConnection* p0, DBAccount* p1, char* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -432,13 +432,13 @@ internal partial class Module1
 	public unsafe static extern int pv(SqliteConnection* p0, DBPgpKey* p1, DBPgpKey* p2, char* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int pw(SqliteConnection* p0, DBMailText* p1, int p2);
+	public unsafe static partial int SaveMailText(SqliteConnection* p0, DBMailText* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial DBMailText* px(DBMailText* p0);
+	public unsafe static partial DBMailText* ConstructMailText(DBMailText* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int py(SqliteConnection* p0, DBMailText* p1, int p2);
+	public unsafe static partial int LoadMailText(SqliteConnection* p0, DBMailText* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -457,47 +457,47 @@ internal partial class Module1
 	public unsafe static extern cw* qc(DBPgpKey* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int qd(SqliteConnection* p0, char* p1);
+	public unsafe static partial int ClearLog(SqliteConnection* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void* qe(SqliteConnection* p0, char* p1);
+	public unsafe static partial void* OpenLog(SqliteConnection* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial DBCommLog* qf(SqliteConnection* p0, void* p1);
+	public unsafe static partial DBCommLog* NextLog(SqliteConnection* p0, void* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void qg(DBCommLog* p0);
+	public unsafe static partial void DestructCommLog(DBCommLog* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void qh(SqliteConnection* p0, void* p1);
+	public unsafe static partial void CloseLog(SqliteConnection* p0, void* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern char* qi(DBPassPhrase* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int qj(SqliteConnection* p0, DBResolver* p1, char* p2, char* p3);
+	public unsafe static partial int LoadResolver(SqliteConnection* p0, DBResolver* p1, char* p2, char* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int qk(SqliteConnection* p0, DBPassPhrase* p1, char* p2, char* p3);
+	public unsafe static partial int LoadPassPhrase(SqliteConnection* p0, DBPassPhrase* p1, char* p2, char* p3);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int ql(SqliteConnection* p0, DBResolver* p1);
+	public unsafe static partial int SaveResolver(SqliteConnection* p0, DBResolver* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int qm(SqliteConnection* p0, DBPassPhrase* p1);
+	public unsafe static partial int SavePassPhrase(SqliteConnection* p0, DBPassPhrase* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void qn(DBAccount* p0);
+	public unsafe static partial void DestructAccount(DBAccount* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial DBAccount* qo(DBAccount* p0);
+	public unsafe static partial DBAccount* ConstructAccount(DBAccount* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int pr(SqliteConnection* p0, DBAccount* p1, int p2);
+	public unsafe static partial int LoadAccount(SqliteConnection* p0, DBAccount* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int qp(SqliteConnection* p0, char* p1);
+	public unsafe static partial int TypeId(SqliteConnection* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -523,10 +523,10 @@ internal partial class Module1
 	public unsafe static extern void qu(CPipeMessage* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int qv(SqliteConnection* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	public unsafe static partial int Rekey(SqliteConnection* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial int qw(SqliteConnection* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	public unsafe static partial int ClearKey(SqliteConnection* p0, char* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -593,7 +593,7 @@ internal partial class Module1
 	public unsafe static extern cx* rb(cx* p0, cx* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static partial void rc(DBMailText* p0);
+	public unsafe static partial void DestructMailText(DBMailText* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1163,7 +1163,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteResolver(DBResolver* _this, uint _whichFree)
 	{
-		of(_this);
+		DestructResolver(_this);
 		if ((_whichFree & 1u) != 0)
 		{
 			delete(_this);
@@ -1173,7 +1173,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeletePassPhrase(DBPassPhrase* _this, uint _whichFree)
 	{
-		oh(_this);
+		DestructPassPhrase(_this);
 		if ((_whichFree & 1u) != 0)
 		{
 			delete(_this);
@@ -1183,7 +1183,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteSqliteConnection(SqliteConnection* _this, uint _whichFree)
 	{
-		pd(_this);
+		Close(_this);
 		if ((_whichFree & 1u) != 0)
 		{
 			delete(_this);
@@ -1212,7 +1212,7 @@ internal partial class Module1
 		appData = appData.ToLower();
 		text = text.ToLower();
 		// These strings are copied into unmanaged UTF-16 memory because the native calls take char
-		// pointers. They must stay allocated until pj has returned.
+		// pointers. They must stay allocated until AddConfigPathForUser has returned.
 		IntPtr intPtr5 = Marshal.StringToHGlobalUni(oldValue + "\\configs.db3");
 		IntPtr intPtr3 = Marshal.StringToHGlobalUni(appData);
 		IntPtr intPtr6 = Marshal.StringToHGlobalUni(text);
@@ -1225,7 +1225,7 @@ internal partial class Module1
 		{
 			if (ptr2 != null)
 			{
-				ptr = pk(ptr2, (char*)intPtr5.ToPointer());
+				ptr = OpenConfigs(ptr2, (char*)intPtr5.ToPointer());
 			}
 			else
 			{
@@ -1240,8 +1240,9 @@ internal partial class Module1
 				delete(ptr2);
 			}
 		}
-		pj(ptr, (char*)intPtr6.ToPointer(), (char*)intPtr3.ToPointer());
-		// The buffers are freed only after pj, since the native side reads them during the call.
+		AddConfigPathForUser(ptr, (char*)intPtr6.ToPointer(), (char*)intPtr3.ToPointer());
+		// The buffers are freed only after AddConfigPathForUser, since the native side reads them
+		// during the call.
 		Marshal.FreeHGlobal(intPtr5);
 		Marshal.FreeHGlobal(intPtr3);
 		Marshal.FreeHGlobal(intPtr6);
@@ -1249,14 +1250,14 @@ internal partial class Module1
 		{
 			// The destructor runs before the memory is released. This is the same order as in
 			// DeleteConfigsConnection.
-			pi(ptr);
+			CloseConfigs(ptr);
 			delete(ptr);
 		}
 	}
 
 	internal unsafe static void* DeleteConfigsConnection(SqliteConfigsConnection* _this, uint _whichFree)
 	{
-		pi(_this);
+		CloseConfigs(_this);
 		if ((_whichFree & 1u) != 0)
 		{
 			delete(_this);
@@ -1305,7 +1306,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteCommLog(DBCommLog* _this, uint _whichFree)
 	{
-		qg(_this);
+		DestructCommLog(_this);
 		if ((_whichFree & 1u) != 0)
 		{
 			delete(_this);
@@ -1315,7 +1316,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteAccount(DBAccount* _this, uint _whichFree)
 	{
-		qn(_this);
+		DestructAccount(_this);
 		if ((_whichFree & 1u) != 0)
 		{
 			delete(_this);
@@ -1335,7 +1336,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteMailText(DBMailText* _this, uint _whichFree)
 	{
-		rc(_this);
+		DestructMailText(_this);
 		if ((_whichFree & 1u) != 0)
 		{
 			delete(_this);

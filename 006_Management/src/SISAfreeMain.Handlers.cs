@@ -261,7 +261,7 @@ namespace Management
                     // Column 0 holds the database id. A row without an id was never stored, so it
                     // is removed from the grid only. A delete call that returns 0 counts as
                     // failure, and the row then stays visible.
-                    if (!string.IsNullOrEmpty((string)dataGridViewMain.SelectedRows[0].Cells[0].Value) && Module1.nn(sqlConnection, System.Convert.ToInt32(dataGridViewMain.SelectedRows[0].Cells[0].Value)) == 0)
+                    if (!string.IsNullOrEmpty((string)dataGridViewMain.SelectedRows[0].Cells[0].Value) && Module1.RemoveResolver(sqlConnection, System.Convert.ToInt32(dataGridViewMain.SelectedRows[0].Cells[0].Value)) == 0)
                     {
                         DevComponents.DotNetBar.MessageBoxEx.Show(this, string.Format(languageManager.GetLocalizedString("Flexcrypt.MainForm.ErrorRemoveRecipient"), email), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
@@ -317,7 +317,7 @@ namespace Management
                     pNewResolver = (DBResolver*)Module1.@new(88u);
                     try
                     {
-                        pDBResolver = pNewResolver != null ? Module1.oj(pNewResolver) : null;
+                        pDBResolver = pNewResolver != null ? Module1.ConstructResolver(pNewResolver) : null;
                     }
                     catch
                     {
@@ -328,7 +328,7 @@ namespace Management
                     pNewPassphrase = (DBPassPhrase*)Module1.@new(36u);
                     try
                     {
-                        pDBPassphrase = pNewPassphrase != null ? Module1.oi(pNewPassphrase) : null;
+                        pDBPassphrase = pNewPassphrase != null ? Module1.ConstructPassPhrase(pNewPassphrase) : null;
                     }
                     catch
                     {
@@ -339,10 +339,10 @@ namespace Management
                     recipientEmail = (string)dataGridViewMain.SelectedRows[0].Cells[2].Value;
                     // Both records are looked up by the "EMAIL" key using the e-mail shown before
                     // editing. This has to happen before the e-mail field is overwritten at 319.
-                    Module1.qj(sqlConnection, pDBResolver, (char*)Marshal.StringToHGlobalUni("EMAIL").ToPointer(), (char*)Marshal.StringToHGlobalUni(recipientEmail).ToPointer());
-                    Module1.qk(sqlConnection, pDBPassphrase, (char*)Marshal.StringToHGlobalUni("EMAIL").ToPointer(), (char*)Marshal.StringToHGlobalUni(recipientEmail).ToPointer());
+                    Module1.LoadResolver(sqlConnection, pDBResolver, (char*)Marshal.StringToHGlobalUni("EMAIL").ToPointer(), (char*)Marshal.StringToHGlobalUni(recipientEmail).ToPointer());
+                    Module1.LoadPassPhrase(sqlConnection, pDBPassphrase, (char*)Marshal.StringToHGlobalUni("EMAIL").ToPointer(), (char*)Marshal.StringToHGlobalUni(recipientEmail).ToPointer());
 
-                    Module1.om(&pDBPassphrase->passPhrase, (char*)Marshal.StringToHGlobalUni(addResolverWnd.textBoxPassword.Text).ToPointer());
+                    Module1.Assign(&pDBPassphrase->passPhrase, (char*)Marshal.StringToHGlobalUni(addResolverWnd.textBoxPassword.Text).ToPointer());
                     // Combo index maps to the stored encryption type: 0 -> 2, 1 -> 3, 2 -> 5. For
                     // type 5 the passphrase field holds the PGP key text instead of the password
                     // that was typed in.
@@ -357,7 +357,7 @@ namespace Management
                         case 2:
                             pDBPassphrase->encryptionType = 5;
                             pgpRing = (char*)Marshal.StringToHGlobalUni(addResolverWnd.pgpKeyString).ToPointer();
-                            Module1.om(&pDBPassphrase->passPhrase, pgpRing);
+                            Module1.Assign(&pDBPassphrase->passPhrase, pgpRing);
                             if (pgpRing != null)
                             {
                                 Marshal.FreeHGlobal(new System.IntPtr(pgpRing));
@@ -367,7 +367,7 @@ namespace Management
                             new System.Exception("Invalid encryption type");
                             break;
                     }
-                    Module1.qm(sqlConnection, pDBPassphrase);
+                    Module1.SavePassPhrase(sqlConnection, pDBPassphrase);
                     // "When" index 0 stores substitution mode 1 and index 1 stores mode 3. Any
                     // other index keeps the mode loaded from the database.
                     if (addResolverWnd.comboBoxWhen.SelectedIndex == 0)
@@ -379,10 +379,10 @@ namespace Management
                         pDBResolver->substitutionMode = 3;
                     }
 
-                    Module1.om(&pDBResolver->email, (char*)Marshal.StringToHGlobalUni(addResolverWnd.textBoxEmail.Text).ToPointer());
+                    Module1.Assign(&pDBResolver->email, (char*)Marshal.StringToHGlobalUni(addResolverWnd.textBoxEmail.Text).ToPointer());
 
-                    Module1.ql(sqlConnection, pDBResolver);
-                    Module1.qm(sqlConnection, pDBPassphrase);
+                    Module1.SaveResolver(sqlConnection, pDBResolver);
+                    Module1.SavePassPhrase(sqlConnection, pDBPassphrase);
 
                     dataGridViewMain.SelectedRows[0].Cells[2].Value = addResolverWnd.textBoxEmail.Text;
 
@@ -443,9 +443,9 @@ namespace Management
 
                     // Each destructor runs before its memory is released, matching the
                     // construct-in-place at 264 and 275.
-                    Module1.of(pDBResolver);
+                    Module1.DestructResolver(pDBResolver);
                     Module1.delete(pDBResolver);
-                    Module1.oh(pDBPassphrase);
+                    Module1.DestructPassPhrase(pDBPassphrase);
                     Module1.delete(pDBPassphrase);
                 }
             }
@@ -503,7 +503,7 @@ namespace Management
             pDBAccount = (DBAccount*)Module1.@new(36u);
             try
             {
-                pNewAccount = pDBAccount != null ? Module1.qo(pDBAccount) : null;
+                pNewAccount = pDBAccount != null ? Module1.ConstructAccount(pDBAccount) : null;
             }
             catch
             {
@@ -512,9 +512,9 @@ namespace Management
             }
 
             this.pUserAccount = pNewAccount;
-            if (Module1.pr(sqlConnection, pNewAccount, 1) != 0)
+            if (Module1.LoadAccount(sqlConnection, pNewAccount, 1) != 0)
             {
-                yourEmail = new string(Module1.ot(&pUserAccount->email));
+                yourEmail = new string(Module1.Data(&pUserAccount->email));
                 textBoxXInviteYourEmail.Text = yourEmail;
             }
             // pUserAccount is freed here, so it must not be dereferenced after this handler until
@@ -522,7 +522,7 @@ namespace Management
             pOldAccount = pUserAccount;
             if (pOldAccount != null)
             {
-                Module1.qn(pOldAccount);
+                Module1.DestructAccount(pOldAccount);
                 Module1.delete(pOldAccount);
             }
             // current number of biz licenses

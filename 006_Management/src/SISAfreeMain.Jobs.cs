@@ -33,23 +33,23 @@ namespace Management
             for (int t = 0; t < typeNames.Length; t++)
             {
                 IntPtr name = Marshal.StringToHGlobalUni(typeNames[t]);
-                typeIds[t] = Module1.qp(this.sqlConnection, (char*)name.ToPointer());
+                typeIds[t] = Module1.TypeId(this.sqlConnection, (char*)name.ToPointer());
                 Marshal.FreeHGlobal(name);
             }
             int count;
-            DBResolver* all = Module1.nr(this.sqlConnection, &count);
+            DBResolver* all = Module1.ListResolvers(this.sqlConnection, &count);
             for (int i = 0; i < count; i++)
             {
                 DBResolver* r = all + i;
                 int t = Array.IndexOf(typeIds, r->type);
                 if (t < 0)
                     continue;
-                DBPassPhrase* p = Module1.oi((DBPassPhrase*)Module1.@new(36u));
+                DBPassPhrase* p = Module1.ConstructPassPhrase((DBPassPhrase*)Module1.@new(36u));
                 IntPtr typeName = Marshal.StringToHGlobalUni(typeNames[t]);
-                Module1.qk(this.sqlConnection, p, (char*)typeName.ToPointer(), Module1.ot(&r->email));
+                Module1.LoadPassPhrase(this.sqlConnection, p, (char*)typeName.ToPointer(), Module1.Data(&r->email));
                 Marshal.FreeHGlobal(typeName);
-                string identifier = new string(Module1.ot(&r->email));
-                string secret = new string(Module1.ot(&p->passPhrase));
+                string identifier = new string(Module1.Data(&r->email));
+                string secret = new string(Module1.Data(&p->passPhrase));
                 bool on = r->substitutionMode != 3;
                 if (t == 0)
                 {
@@ -61,15 +61,15 @@ namespace Management
                 }
                 else
                 {
-                    int row = this.dataGridViewIM.Rows.Add(new string(Module1.ot(&r->nickname)), typeNames[t], on ? "On" : "Off", CreateAsterixString(secret), "");
+                    int row = this.dataGridViewIM.Rows.Add(new string(Module1.Data(&r->nickname)), typeNames[t], on ? "On" : "Off", CreateAsterixString(secret), "");
                     this.dataGridViewIM.Rows[row].Tag = r->id.ToString();
                     this.dataGridViewIM.Rows[row].Cells[0].Tag = identifier;
                     this.dataGridViewIM.Rows[row].Cells[2].Tag = on ? 1 : 3;
                     this.dataGridViewIM.Rows[row].Cells[3].Tag = secret;
                 }
-                Module1.oh(p);
+                Module1.DestructPassPhrase(p);
                 Module1.delete(p);
-                Module1.of(r);
+                Module1.DestructResolver(r);
             }
             Module1.delete(all);
         }
@@ -91,20 +91,20 @@ namespace Management
         // Stores a new recipient with its secret; false when the database refuses it.
         private unsafe bool AddResolver(string typeName, string identifier, string nickname, bool on, int encryptionType, string secret)
         {
-            DBResolver* r = Module1.oj((DBResolver*)Module1.@new(88u));
-            DBPassPhrase* p = Module1.oi((DBPassPhrase*)Module1.@new(36u));
+            DBResolver* r = Module1.ConstructResolver((DBResolver*)Module1.@new(88u));
+            DBPassPhrase* p = Module1.ConstructPassPhrase((DBPassPhrase*)Module1.@new(36u));
             IntPtr[] texts = { Marshal.StringToHGlobalUni(typeName), Marshal.StringToHGlobalUni(identifier), Marshal.StringToHGlobalUni(nickname), Marshal.StringToHGlobalUni(secret) };
-            r->type = Module1.qp(this.sqlConnection, (char*)texts[0].ToPointer());
-            Module1.om(&r->email, (char*)texts[1].ToPointer());
-            Module1.om(&r->nickname, (char*)texts[2].ToPointer());
+            r->type = Module1.TypeId(this.sqlConnection, (char*)texts[0].ToPointer());
+            Module1.Assign(&r->email, (char*)texts[1].ToPointer());
+            Module1.Assign(&r->nickname, (char*)texts[2].ToPointer());
             r->substitutionMode = on ? 1 : 3;
             p->encryptionType = encryptionType;
-            Module1.om(&p->passPhrase, (char*)texts[3].ToPointer());
-            int id = Module1.og(this.sqlConnection, r, p);
+            Module1.Assign(&p->passPhrase, (char*)texts[3].ToPointer());
+            int id = Module1.InsertResolver(this.sqlConnection, r, p);
             foreach (IntPtr text in texts)
                 Marshal.FreeHGlobal(text);
-            Module1.of(r); Module1.delete(r);
-            Module1.oh(p); Module1.delete(p);
+            Module1.DestructResolver(r); Module1.delete(r);
+            Module1.DestructPassPhrase(p); Module1.delete(p);
             LoadAndDisplayResolvers();
             return id != 0;
         }

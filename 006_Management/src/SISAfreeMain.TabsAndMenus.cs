@@ -160,7 +160,7 @@ namespace Management
                 if (window.ShowDialog() == DialogResult.OK)
                 {
                     // Allocates a raw native block of 0x58 bytes and initialises it with
-                    // Module1.oj. If initialisation throws, the block is deleted before the
+                    // Module1.ConstructResolver. If initialisation throws, the block is deleted before the
                     // exception is rethrown, so a partly built record is never kept. A null
                     // allocation leaves localresolver2 null.
                     DBResolver* localresolver = (DBResolver*)Module1.@new(0x58);
@@ -168,7 +168,7 @@ namespace Management
                     {
                         if (localresolver != null)
                         {
-                             localresolver2 = Module1.oj(localresolver);
+                             localresolver2 = Module1.ConstructResolver(localresolver);
                         }
                         else
                         {
@@ -182,13 +182,13 @@ namespace Management
                     }
                     DBPassPhrase* locality2;
                     // Same pattern for the passphrase record, which takes a native block of 0x24
-                    // bytes initialised by Module1.oi.
+                    // bytes initialised by Module1.ConstructPassPhrase.
                     DBPassPhrase* locality = (DBPassPhrase*)Module1.@new(0x24);
                     try
                     {
                         if (locality != null)
                         {
-                            locality2 = Module1.oi(locality);
+                            locality2 = Module1.ConstructPassPhrase(locality);
                         }
                         else
                         {
@@ -212,15 +212,15 @@ namespace Management
                     // Loads the existing resolver and passphrase rows for this recipient into the
                     // native records. They must be loaded first, because the fields written below
                     // overwrite only some of their contents.
-                    Module1.qj(this.sqlConnection, localresolver2, (char*)(ptr3.ToPointer()), (char*)(ptr6.ToPointer()));
+                    Module1.LoadResolver(this.sqlConnection, localresolver2, (char*)(ptr3.ToPointer()), (char*)(ptr6.ToPointer()));
                     IntPtr ptr7 = Marshal.StringToHGlobalUni(str2);
-                    Module1.qk(this.sqlConnection, locality2, (char*)(ptr3.ToPointer()), (char*)(ptr7.ToPointer()));
-                    *(int*)((byte*)localresolver2 + 4) = Module1.qp(this.sqlConnection, (char*)hglobal.ToPointer());
+                    Module1.LoadPassPhrase(this.sqlConnection, locality2, (char*)(ptr3.ToPointer()), (char*)(ptr7.ToPointer()));
+                    *(int*)((byte*)localresolver2 + 4) = Module1.TypeId(this.sqlConnection, (char*)hglobal.ToPointer());
                     IntPtr ptr8 = Marshal.StringToHGlobalUni(window.textBoxPassword.Text);
                     // Copies the new password into the string field at offset 8 of the passphrase
-                    // record before it is saved with qm.
-                    Module1.om((std.cw*)((byte*)locality2 + 8), (char*)ptr8.ToPointer());
-                    Module1.qm(this.sqlConnection, locality2);
+                    // record before it is saved with SavePassPhrase.
+                    Module1.Assign((std.cw*)((byte*)locality2 + 8), (char*)ptr8.ToPointer());
+                    Module1.SavePassPhrase(this.sqlConnection, locality2);
                     // Dropdown index 0 stores 1 at offset 72 and index 1 stores 3. Any other index
                     // leaves the value loaded from the database in place.
                     if (window.comboBoxWhen.SelectedIndex == 0)
@@ -232,13 +232,13 @@ namespace Management
                         *(int*)((byte*)localresolver2 + 72) = 3;
                     }
                     IntPtr ptr9 = Marshal.StringToHGlobalUni(window.textBoxIMIdentifier.Text);
-                    Module1.om((std.cw*)((byte*)localresolver2 + 16), (char*)ptr9.ToPointer());
+                    Module1.Assign((std.cw*)((byte*)localresolver2 + 16), (char*)ptr9.ToPointer());
                     IntPtr ptr10 = Marshal.StringToHGlobalUni(window.textBoxIMNickname.Text);
-                    Module1.om((std.cw*)((byte*)localresolver2 + 44), (char*)ptr10.ToPointer());
+                    Module1.Assign((std.cw*)((byte*)localresolver2 + 44), (char*)ptr10.ToPointer());
                     // Writes the resolver row and then the passphrase row. The grid is updated
                     // only after these calls return.
-                    Module1.ql(this.sqlConnection, localresolver2);
-                    Module1.qm(this.sqlConnection, locality2);
+                    Module1.SaveResolver(this.sqlConnection, localresolver2);
+                    Module1.SavePassPhrase(this.sqlConnection, locality2);
                     // Only hglobal and ptr3 are freed here.
                     Marshal.FreeHGlobal(hglobal);
                     Marshal.FreeHGlobal(ptr3);
@@ -271,11 +271,11 @@ namespace Management
                     // Frees the native records only after every field has been read back. The
                     // resolver is released without a null check, while the passphrase is released
                     // only when it is not null.
-                    Module1.of(localresolver2);
+                    Module1.DestructResolver(localresolver2);
                     Module1.delete(localresolver2);
                     if (locality2 != null)
                     {
-                        Module1.oh(locality2);
+                        Module1.DestructPassPhrase(locality2);
                         Module1.delete(locality2);
                     }
                 }
@@ -294,8 +294,8 @@ namespace Management
                 if (MessageBoxEx.Show(this, string.Format(this.languageManager.GetLocalizedString("Flexcrypt.MainForm.MSG.RemoveRecipient"), text), this.languageManager.GetLocalizedString("Warning"), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
                     // Int32.Parse throws on a Tag that is not numeric. A result of 0 from
-                    // Module1.nn counts as failure, and in that case the row stays in the grid.
-                    if ((!string.IsNullOrEmpty((string)this.dataGridViewIM.SelectedRows[0].Tag) && (Module1.nn(this.sqlConnection, Int32.Parse((string)this.dataGridViewIM.SelectedRows[0].Tag)) == 0)))
+                    // Module1.RemoveResolver counts as failure, and in that case the row stays in the grid.
+                    if ((!string.IsNullOrEmpty((string)this.dataGridViewIM.SelectedRows[0].Tag) && (Module1.RemoveResolver(this.sqlConnection, Int32.Parse((string)this.dataGridViewIM.SelectedRows[0].Tag)) == 0)))
                     {
                         MessageBoxEx.Show(this, string.Format(this.languageManager.GetLocalizedString("Flexcrypt.MainForm.ErrorRemoveRecipient"), text), this.languageManager.GetLocalizedString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }

@@ -6,7 +6,7 @@ namespace std
 {
 	/// <summary>
 	/// A UTF-16 string in native memory: a NUL-terminated buffer and its length. All zero is the
-	/// empty string. Assigned with Module1.om, read with Module1.ot.
+	/// empty string. Assigned with Module1.Assign, read with Module1.Data.
 	/// </summary>
 	[StructLayout(LayoutKind.Explicit, Size = 28)]
 	public unsafe struct cw
