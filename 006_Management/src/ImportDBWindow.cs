@@ -150,7 +150,7 @@ namespace Management
                 return;
             }
             // The same path string is used again to reopen the file after the copy.
-            char* ptr2 = (char*) Marshal.StringToHGlobalUni(this.sourceDBFile).ToPointer();
+            char* sourcePath = (char*) Marshal.StringToHGlobalUni(this.sourceDBFile).ToPointer();
             // The chosen backup is the one checked for encryption and its password.
             char* backup = (char*) Marshal.StringToHGlobalUni(this.textBoxXBackupFrom.Text).ToPointer();
             SqliteConnection* memory = (SqliteConnection*) Module1.@new(12);
@@ -218,15 +218,15 @@ namespace Management
             {
                 MessageBoxEx.Show(this, exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            SqliteConnection* ptr5 = (SqliteConnection*) Module1.@new(12);
-            SqliteConnection* ptr6 = (ptr5 != null) ? Module1.Open(ptr5, ptr2) : null;
+            SqliteConnection* restoredMemory = (SqliteConnection*) Module1.@new(12);
+            SqliteConnection* restored = (restoredMemory != null) ? Module1.Open(restoredMemory, sourcePath) : null;
             // The copied file is reopened and handed to changeToNewBackup before this local handle
             // is closed.
-            Module1.changeToNewBackup(ptr6);
-            if (ptr6 != null)
+            Module1.changeToNewBackup(restored);
+            if (restored != null)
             {
-                Module1.Close(ptr6);
-                Module1.delete(ptr6);
+                Module1.Close(restored);
+                Module1.delete(restored);
             }
             // Setting DialogResult closes the modal window and reports OK. Cancel just closes the
             // window.
