@@ -154,7 +154,7 @@ namespace Management
 
             if (this.dataGridViewIM.SelectedRows.Count != 0)
             {
-                DBResolver* localresolver2;
+                DBResolver* resolverRecord;
                 AddIMResolverWindow window = new AddIMResolverWindow(true, 
                     this.dataGridViewIM.SelectedRows[0], this.dataGridViewIM, languageManager);
                 if (window.ShowDialog() == DialogResult.OK)
@@ -162,86 +162,86 @@ namespace Management
                     // Allocates a raw native block of 0x58 bytes and initialises it with
                     // Module1.ConstructResolver. If initialisation throws, the block is deleted before the
                     // exception is rethrown, so a partly built record is never kept. A null
-                    // allocation leaves localresolver2 null.
-                    DBResolver* localresolver = (DBResolver*)Module1.@new(0x58);
+                    // allocation leaves resolverRecord null.
+                    DBResolver* resolverMemory = (DBResolver*)Module1.@new(0x58);
                     try
                     {
-                        if (localresolver != null)
+                        if (resolverMemory != null)
                         {
-                             localresolver2 = Module1.ConstructResolver(localresolver);
+                             resolverRecord = Module1.ConstructResolver(resolverMemory);
                         }
                         else
                         {
-                             localresolver2 = null;
+                             resolverRecord = null;
                         }
                     }
                     catch
                     {
-                        Module1.delete(localresolver);
+                        Module1.delete(resolverMemory);
                         throw;
                     }
-                    DBPassPhrase* locality2;
+                    DBPassPhrase* passPhraseRecord;
                     // Same pattern for the passphrase record, which takes a native block of 0x24
                     // bytes initialised by Module1.ConstructPassPhrase.
-                    DBPassPhrase* locality = (DBPassPhrase*)Module1.@new(0x24);
+                    DBPassPhrase* passPhraseMemory = (DBPassPhrase*)Module1.@new(0x24);
                     try
                     {
-                        if (locality != null)
+                        if (passPhraseMemory != null)
                         {
-                            locality2 = Module1.ConstructPassPhrase(locality);
+                            passPhraseRecord = Module1.ConstructPassPhrase(passPhraseMemory);
                         }
                         else
                         {
-                            locality2 = null;
+                            passPhraseRecord = null;
                         }
                     }
                     catch
                     {
-                        Module1.delete(locality);
+                        Module1.delete(passPhraseMemory);
                         throw;
                     }
                     // The recipient identifier comes from the Tag of the first cell, while that
                     // cell's Value holds the nickname. Both lookups below use this identifier
                     // together with the upper-cased IM type from the second cell.
-                    string str2 = (string)(this.dataGridViewIM.SelectedRows[0].Cells[0].Tag);
+                    string identifier = (string)(this.dataGridViewIM.SelectedRows[0].Cells[0].Tag);
                     // The type strings are upper-cased before they reach the database calls, so
                     // "icq" and "ICQ" match the same stored type.
-                    IntPtr ptr3 = Marshal.StringToHGlobalUni(((string)(this.dataGridViewIM.SelectedRows[0].Cells[1].Value)).ToUpper());
-                    IntPtr hglobal = Marshal.StringToHGlobalUni(window.comboBoxIMtype.Text.ToUpper());
-                    IntPtr ptr6 = Marshal.StringToHGlobalUni(str2);
+                    IntPtr oldType = Marshal.StringToHGlobalUni(((string)(this.dataGridViewIM.SelectedRows[0].Cells[1].Value)).ToUpper());
+                    IntPtr newType = Marshal.StringToHGlobalUni(window.comboBoxIMtype.Text.ToUpper());
+                    IntPtr identifierForResolver = Marshal.StringToHGlobalUni(identifier);
                     // Loads the existing resolver and passphrase rows for this recipient into the
                     // native records. They must be loaded first, because the fields written below
                     // overwrite only some of their contents.
-                    Module1.LoadResolver(this.sqlConnection, localresolver2, (char*)(ptr3.ToPointer()), (char*)(ptr6.ToPointer()));
-                    IntPtr ptr7 = Marshal.StringToHGlobalUni(str2);
-                    Module1.LoadPassPhrase(this.sqlConnection, locality2, (char*)(ptr3.ToPointer()), (char*)(ptr7.ToPointer()));
-                    *(int*)((byte*)localresolver2 + 4) = Module1.TypeId(this.sqlConnection, (char*)hglobal.ToPointer());
-                    IntPtr ptr8 = Marshal.StringToHGlobalUni(window.textBoxPassword.Text);
+                    Module1.LoadResolver(this.sqlConnection, resolverRecord, (char*)(oldType.ToPointer()), (char*)(identifierForResolver.ToPointer()));
+                    IntPtr identifierForPassPhrase = Marshal.StringToHGlobalUni(identifier);
+                    Module1.LoadPassPhrase(this.sqlConnection, passPhraseRecord, (char*)(oldType.ToPointer()), (char*)(identifierForPassPhrase.ToPointer()));
+                    *(int*)((byte*)resolverRecord + 4) = Module1.TypeId(this.sqlConnection, (char*)newType.ToPointer());
+                    IntPtr newPassword = Marshal.StringToHGlobalUni(window.textBoxPassword.Text);
                     // Copies the new password into the string field at offset 8 of the passphrase
                     // record before it is saved with SavePassPhrase.
-                    Module1.Assign((std.cw*)((byte*)locality2 + 8), (char*)ptr8.ToPointer());
-                    Module1.SavePassPhrase(this.sqlConnection, locality2);
+                    Module1.Assign((std.cw*)((byte*)passPhraseRecord + 8), (char*)newPassword.ToPointer());
+                    Module1.SavePassPhrase(this.sqlConnection, passPhraseRecord);
                     // Dropdown index 0 stores 1 at offset 72 and index 1 stores 3. Any other index
                     // leaves the value loaded from the database in place.
                     if (window.comboBoxWhen.SelectedIndex == 0)
                     {
-                        *(int*)((byte*)localresolver2 + 72) = 1;
+                        *(int*)((byte*)resolverRecord + 72) = 1;
                     }
                     if (window.comboBoxWhen.SelectedIndex == 1)
                     {
-                        *(int*)((byte*)localresolver2 + 72) = 3;
+                        *(int*)((byte*)resolverRecord + 72) = 3;
                     }
-                    IntPtr ptr9 = Marshal.StringToHGlobalUni(window.textBoxIMIdentifier.Text);
-                    Module1.Assign((std.cw*)((byte*)localresolver2 + 16), (char*)ptr9.ToPointer());
-                    IntPtr ptr10 = Marshal.StringToHGlobalUni(window.textBoxIMNickname.Text);
-                    Module1.Assign((std.cw*)((byte*)localresolver2 + 44), (char*)ptr10.ToPointer());
+                    IntPtr newIdentifier = Marshal.StringToHGlobalUni(window.textBoxIMIdentifier.Text);
+                    Module1.Assign((std.cw*)((byte*)resolverRecord + 16), (char*)newIdentifier.ToPointer());
+                    IntPtr newNickname = Marshal.StringToHGlobalUni(window.textBoxIMNickname.Text);
+                    Module1.Assign((std.cw*)((byte*)resolverRecord + 44), (char*)newNickname.ToPointer());
                     // Writes the resolver row and then the passphrase row. The grid is updated
                     // only after these calls return.
-                    Module1.SaveResolver(this.sqlConnection, localresolver2);
-                    Module1.SavePassPhrase(this.sqlConnection, locality2);
-                    // Only hglobal and ptr3 are freed here.
-                    Marshal.FreeHGlobal(hglobal);
-                    Marshal.FreeHGlobal(ptr3);
+                    Module1.SaveResolver(this.sqlConnection, resolverRecord);
+                    Module1.SavePassPhrase(this.sqlConnection, passPhraseRecord);
+                    // Only newType and oldType are freed here.
+                    Marshal.FreeHGlobal(newType);
+                    Marshal.FreeHGlobal(oldType);
                     // The grid keeps the nickname as the visible Value and the identifier as the
                     // Tag, which matches how the identifier was read above.
                     this.dataGridViewIM.SelectedRows[0].Cells[0].Value = window.textBoxIMNickname.Text;
@@ -249,17 +249,17 @@ namespace Management
                     this.dataGridViewIM.SelectedRows[0].Cells[1].Value = window.comboBoxIMtype.Text;
                     // Codes 1 and 2 both show "On" with Tag 1, and code 3 shows "Off" with Tag 3.
                     // A stored 2 is therefore shown as 1 in the grid.
-                    if (*(int*)((byte*)localresolver2 + 72) == 1)
+                    if (*(int*)((byte*)resolverRecord + 72) == 1)
                     {
                         this.dataGridViewIM.SelectedRows[0].Cells[2].Value = "On";
                         this.dataGridViewIM.SelectedRows[0].Cells[2].Tag = 1;
                     }
-                    if (*(int*)((byte*)localresolver2 + 72) == 2)
+                    if (*(int*)((byte*)resolverRecord + 72) == 2)
                     {
                         this.dataGridViewIM.SelectedRows[0].Cells[2].Value = "On";
                         this.dataGridViewIM.SelectedRows[0].Cells[2].Tag = 1;
                     }
-                    if (*(int*)((byte*)localresolver2 + 72) == 3)
+                    if (*(int*)((byte*)resolverRecord + 72) == 3)
                     {
                         this.dataGridViewIM.SelectedRows[0].Cells[2].Value = "Off";
                         this.dataGridViewIM.SelectedRows[0].Cells[2].Tag = 3;
@@ -271,12 +271,12 @@ namespace Management
                     // Frees the native records only after every field has been read back. The
                     // resolver is released without a null check, while the passphrase is released
                     // only when it is not null.
-                    Module1.DestructResolver(localresolver2);
-                    Module1.delete(localresolver2);
-                    if (locality2 != null)
+                    Module1.DestructResolver(resolverRecord);
+                    Module1.delete(resolverRecord);
+                    if (passPhraseRecord != null)
                     {
-                        Module1.DestructPassPhrase(locality2);
-                        Module1.delete(locality2);
+                        Module1.DestructPassPhrase(passPhraseRecord);
+                        Module1.delete(passPhraseRecord);
                     }
                 }
             }
