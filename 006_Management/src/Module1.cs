@@ -824,10 +824,10 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* A_0)
+	internal unsafe static b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* _this)
 	{
-		AllocHandle((f*)A_0);
-		return A_0;
+		AllocHandle((f*)_this);
+		return _this;
 	}
 
 	internal unsafe static void DestroyLanguageSupport(b.LanguageSupport* pThis)
@@ -836,32 +836,32 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static f* AllocHandle(f* A_0)
+	internal unsafe static f* AllocHandle(f* _this)
 	{
 		// The handle starts empty and later holds the error text. Its value is stored as a 32-bit
 		// int in the first field, which ties this code to a 32-bit pointer size.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-		*(int*)A_0 = intPtr.ToInt32();
-		return A_0;
+		*(int*)_this = intPtr.ToInt32();
+		return _this;
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeHandle(f* A_0)
+	internal unsafe static void FreeHandle(f* _this)
 	{
 		// The int read here must be a value written by AllocHandle and not yet freed.
-		IntPtr intPtr = new IntPtr(*(int*)A_0);
+		IntPtr intPtr = new IntPtr(*(int*)_this);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		gCHandle.Free();
-		*(int*)A_0 = 0;
+		*(int*)_this = 0;
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static f* SetOriginalError(f* A_0, string value)
+	internal unsafe static f* SetOriginalError(f* _this, string value)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)A_0);
+		IntPtr intPtr = new IntPtr(*(int*)_this);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		gCHandle.Target = value;
-		return A_0;
+		return _this;
 	}
 
 	internal unsafe static string GetOriginalError(f* _this)
@@ -872,20 +872,20 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static _Container_base_aux* CopyContainerBaseAux(_Container_base_aux* A_0, _Container_base_aux* _Nextarg)
+	internal unsafe static _Container_base_aux* CopyContainerBaseAux(_Container_base_aux* _this, _Container_base_aux* _Nextarg)
 	{
-		return A_0;
+		return _this;
 	}
 
-	internal unsafe static sbyte* LogicErrorWhat(logic_error* A_0)
+	internal unsafe static sbyte* LogicErrorWhat(logic_error* _this)
 	{
 		// what() reads the message string member at byte offset 12 of the exception object.
-		return nf((af*)((byte*)A_0 + 12));
+		return nf((af*)((byte*)_this + 12));
 	}
 
-	internal unsafe static sbyte* RuntimeErrorWhat(runtime_error* A_0)
+	internal unsafe static sbyte* RuntimeErrorWhat(runtime_error* _this)
 	{
-		return nf((af*)((byte*)A_0 + 12));
+		return nf((af*)((byte*)_this + 12));
 	}
 
 	internal unsafe static void _AtModuleExit_m(delegate*<void> pf)
@@ -898,11 +898,11 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static _Fac_node* ConstructFacNode(_Fac_node* A_0, _Fac_node* _Nextarg, locale.facet* _Facptrarg)
+	internal unsafe static _Fac_node* ConstructFacNode(_Fac_node* _this, _Fac_node* _Nextarg, locale.facet* _Facptrarg)
 	{
-		*(_Fac_node**)A_0 = _Nextarg;
-		*(locale.facet**)((byte*)A_0 + 4) = _Facptrarg;
-		return A_0;
+		*(_Fac_node**)_this = _Nextarg;
+		*(locale.facet**)((byte*)_this + 4) = _Facptrarg;
+		return _this;
 	}
 
 	internal unsafe static void _Fac_tidy_m()
@@ -941,19 +941,19 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void* DeleteFacNode(_Fac_node* A_0, uint A_1)
+	internal unsafe static void* DeleteFacNode(_Fac_node* _this, uint _whichFree)
 	{
-		lt(A_0);
+		lt(_this);
 		// The destructor always runs. Bit 0 of the flag decides whether the memory is also freed,
 		// so 1 destroys and frees while 0 only destroys.
-		if ((A_1 & 1) != 0)
+		if ((_whichFree & 1) != 0)
 		{
-			delete(A_0);
+			delete(_this);
 		}
-		return A_0;
+		return _this;
 	}
 
-	internal unsafe static void RegisterFacet(locale.facet* A_0)
+	internal unsafe static void RegisterFacet(locale.facet* facet)
 	{
 		// The cleanup is registered only once, when the list goes from empty to its first node.
 		if (hj == null)
@@ -969,7 +969,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				ConstructFacNode(ptr, hj, A_0);
+				ConstructFacNode(ptr, hj, facet);
 				result = ptr;
 			}
 			else
@@ -989,9 +989,9 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static ba* CopyBase(ba* A_0, ba* A_1)
+	internal unsafe static ba* CopyBase(ba* _this, ba* _Right)
 	{
-		return A_0;
+		return _this;
 	}
 
 	[DebuggerStepThrough]
