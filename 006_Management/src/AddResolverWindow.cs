@@ -392,20 +392,20 @@ namespace Management
                 if (!this.editMode)
                 {
                     Debug.WriteLine("Edit mode==false");
-                    int index1 = 0;
+                    int row = 0;
                     if (0 < this.dgw.RowCount)
                     {
                         do
                         {
                             // Column 2 holds the address, and every row must have a string there
                             // because ToLower is called on it directly.
-                            string str1 =
-                                (string) this.dgw.Rows[index1].Cells[2].Value;
-                            string lowerInvariant1 = str1.ToLower();
-                            string lowerInvariant2 =
+                            string rowAddress =
+                                (string) this.dgw.Rows[row].Cells[2].Value;
+                            string rowAddressLower = rowAddress.ToLower();
+                            string enteredAddressLower =
                                 this.textBoxEmail.Text.ToLower();
-                            Debug.WriteLine("Comparing: " + lowerInvariant1 + " with " + lowerInvariant2);
-                            if (lowerInvariant1.CompareTo(lowerInvariant2) == 0)
+                            Debug.WriteLine("Comparing: " + rowAddressLower + " with " + enteredAddressLower);
+                            if (rowAddressLower.CompareTo(enteredAddressLower) == 0)
                             {
                                 // Plain assignment is enough because the address check runs first
                                 // and text is still empty at this point.
@@ -419,28 +419,28 @@ namespace Management
                                 break;
                             }
 
-                            ++index1;
-                        } while (index1 < this.dgw.RowCount);
+                            ++row;
+                        } while (row < this.dgw.RowCount);
                     }
                 }
                 else
                 {
-                    int index2 = 0;
+                    int row = 0;
                     if (0 < this.dgw.RowCount)
                     {
                         do
                         {
-                            string str2 =
-                                (string) this.dgw.Rows[index2].Cells[2].Value;
-                            string lowerInvariant3 = str2.ToLower();
-                            string lowerInvariant4 =
+                            string rowAddress =
+                                (string) this.dgw.Rows[row].Cells[2].Value;
+                            string rowAddressLower = rowAddress.ToLower();
+                            string enteredAddressLower =
                                 this.textBoxEmail.Text.ToLower();
-                            Debug.WriteLine("Comparing: " + lowerInvariant3 + " with " + lowerInvariant4);
+                            Debug.WriteLine("Comparing: " + rowAddressLower + " with " + enteredAddressLower);
                             // In edit mode the row whose column 0 equals sEditId is skipped, so
                             // saving an entry under its own unchanged address is not reported as a
                             // duplicate.
-                            if (lowerInvariant3.CompareTo(lowerInvariant4) == 0 &&
-                                this.sEditId != (string) this.dgw.Rows[index2].Cells[0].Value)
+                            if (rowAddressLower.CompareTo(enteredAddressLower) == 0 &&
+                                this.sEditId != (string) this.dgw.Rows[row].Cells[0].Value)
                             {
                                 text = string.Format(
                                     this.languageManager.GetLocalizedString(
@@ -451,8 +451,8 @@ namespace Management
                                 break;
                             }
 
-                            ++index2;
-                        } while (index2 < this.dgw.RowCount);
+                            ++row;
+                        } while (row < this.dgw.RowCount);
                     }
                 }
             }

@@ -1275,25 +1275,25 @@ internal partial class Module1
 		bool flag = false;
 		// Shared machine-wide folder. The per-user folder below has the same sub-path, and each
 		// pair of files is compared across the two.
-		string text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-		text += "\\LanvoTor\\Flexcrypt";
-		string text2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-		text2 += "\\LanvoTor\\Flexcrypt";
-		if (SystemSettings.needsUpdating(text2 + "\\system.config", text + "\\system.config") == result)
+		string commonPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
+		commonPath += "\\LanvoTor\\Flexcrypt";
+		string userPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+		userPath += "\\LanvoTor\\Flexcrypt";
+		if (SystemSettings.needsUpdating(userPath + "\\system.config", commonPath + "\\system.config") == result)
 		{
 			flag = true;
 		}
-		IntPtr intPtr2;
-		IntPtr intPtr = Marshal.StringToHGlobalUni(text2 + "\\keydb.db3");
-		intPtr2 = Marshal.StringToHGlobalUni(text + "\\keydb.db3");
+		IntPtr commonKeyDb;
+		IntPtr userKeyDb = Marshal.StringToHGlobalUni(userPath + "\\keydb.db3");
+		commonKeyDb = Marshal.StringToHGlobalUni(commonPath + "\\keydb.db3");
 		// Only a return of exactly 1 means a merge is needed. Any other value, including an error
 		// code, leaves the flag unchanged.
-		if (NeedToMergeKeyDb((char*)intPtr.ToPointer(), (char*)intPtr2.ToPointer()) == 1)
+		if (NeedToMergeKeyDb((char*)userKeyDb.ToPointer(), (char*)commonKeyDb.ToPointer()) == 1)
 		{
 			flag = true;
 		}
-		Marshal.FreeHGlobal(intPtr);
-		Marshal.FreeHGlobal(intPtr2);
+		Marshal.FreeHGlobal(userKeyDb);
+		Marshal.FreeHGlobal(commonKeyDb);
 		// True if either the settings file or the key database needs merging.
 		return flag;
 	}
