@@ -23,19 +23,17 @@ namespace ManagedWrappers
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool AddConfigPathForUser(string username, string path)
 		{
-			bool result;
 			// Both strings are copied to unmanaged UTF-16 buffers because the native call takes
 			// raw char pointers.
-			IntPtr ptr = Marshal.StringToHGlobalUni(username);
-			IntPtr ptr2 = Marshal.StringToHGlobalUni(path);
+			IntPtr usernameText = Marshal.StringToHGlobalUni(username);
+			IntPtr pathText = Marshal.StringToHGlobalUni(path);
 			// The native result is an integer, and any nonzero value counts as success.
-			bool b = NativeMethods.AddConfigPathForUser(this.sqliteConfigsConnection, (char*)(ptr.ToPointer()), (char*)(ptr2.ToPointer())) != 0;
+			bool added = NativeMethods.AddConfigPathForUser(this.sqliteConfigsConnection, (char*)(usernameText.ToPointer()), (char*)(pathText.ToPointer())) != 0;
 			// Buffers are freed only after the native call returns, since it reads them during the
 			// call.
-			Marshal.FreeHGlobal(ptr);
-			Marshal.FreeHGlobal(ptr2);
-			result = b;
-			return result;
+			Marshal.FreeHGlobal(usernameText);
+			Marshal.FreeHGlobal(pathText);
+			return added;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

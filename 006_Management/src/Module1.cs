@@ -1200,36 +1200,36 @@ internal partial class Module1
 
 	internal unsafe static void WriteConfigurationPathToDB()
 	{
-		SqliteConfigsConnection* ptr;
+		SqliteConfigsConnection* connection;
 		string userName = System.Environment.UserName;
 		string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-		string oldValue = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\LanvoTor\\Flexcrypt";
+		string commonPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\LanvoTor\\Flexcrypt";
 		// The key is "DOMAIN:user", lowercased on the next lines. For example, CORP and Alice give
 		// "corp:alice".
-		string text = System.Environment.UserDomainName + ":" + userName;
+		string userKey = System.Environment.UserDomainName + ":" + userName;
 		// Both the path and the key are lowercased so that the same user and folder always write
 		// the same row, whatever case Windows reports.
 		appData = appData.ToLower();
-		text = text.ToLower();
+		userKey = userKey.ToLower();
 		// These strings are copied into unmanaged UTF-16 memory because the native calls take char
 		// pointers. They must stay allocated until AddConfigPathForUser has returned.
-		IntPtr intPtr5 = Marshal.StringToHGlobalUni(oldValue + "\\configs.db3");
-		IntPtr intPtr3 = Marshal.StringToHGlobalUni(appData);
-		IntPtr intPtr6 = Marshal.StringToHGlobalUni(text);
+		IntPtr configsFile = Marshal.StringToHGlobalUni(commonPath + "\\configs.db3");
+		IntPtr appDataText = Marshal.StringToHGlobalUni(appData);
+		IntPtr userKeyText = Marshal.StringToHGlobalUni(userKey);
 		// Raw 4-byte native block for the configs connection. If the constructor throws, flag
 		// stays false and the finally deletes the block, so a half-built object is not leaked. If
-		// the allocation returns null, ptr stays null and no constructor runs.
-		SqliteConfigsConnection* ptr2 = (SqliteConfigsConnection*)@new(4u);
+		// the allocation returns null, connection stays null and no constructor runs.
+		SqliteConfigsConnection* memory = (SqliteConfigsConnection*)@new(4u);
 		bool flag = false;
 		try
 		{
-			if (ptr2 != null)
+			if (memory != null)
 			{
-				ptr = OpenConfigs(ptr2, (char*)intPtr5.ToPointer());
+				connection = OpenConfigs(memory, (char*)configsFile.ToPointer());
 			}
 			else
 			{
-				ptr = null;
+				connection = null;
 			}
 			flag = true;
 		}
@@ -1237,21 +1237,21 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete(ptr2);
+				delete(memory);
 			}
 		}
-		AddConfigPathForUser(ptr, (char*)intPtr6.ToPointer(), (char*)intPtr3.ToPointer());
+		AddConfigPathForUser(connection, (char*)userKeyText.ToPointer(), (char*)appDataText.ToPointer());
 		// The buffers are freed only after AddConfigPathForUser, since the native side reads them
 		// during the call.
-		Marshal.FreeHGlobal(intPtr5);
-		Marshal.FreeHGlobal(intPtr3);
-		Marshal.FreeHGlobal(intPtr6);
-		if (ptr != null)
+		Marshal.FreeHGlobal(configsFile);
+		Marshal.FreeHGlobal(appDataText);
+		Marshal.FreeHGlobal(userKeyText);
+		if (connection != null)
 		{
 			// The destructor runs before the memory is released. This is the same order as in
 			// DeleteConfigsConnection.
-			CloseConfigs(ptr);
-			delete(ptr);
+			CloseConfigs(connection);
+			delete(connection);
 		}
 	}
 
