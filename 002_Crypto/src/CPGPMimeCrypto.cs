@@ -119,11 +119,8 @@ namespace Crypto
                         errorMsg = "Message: \"" + pgpHandler.ErrorText + "\"";
                     errorMsg = string.Format("Failed to assemble a message.\r\nElMime error code: {0:D}\r\n{1}",
                         errorCode, errorMsg);
-                }
-                // The assembled bytes are returned only when assembly succeeded; a failed assembly
-                // yields a null result.
-                if ((errorCode != 0) && (errorCode != 1))
-                {
+                    // The assembled bytes are returned only when assembly succeeded; a failed
+                    // assembly yields a null result.
                     stream.Close();
                     return result;
                 }
@@ -437,10 +434,7 @@ namespace Crypto
                         errorMsg = "Message: \"" + msg.MainPart.MessagePartHandler.ErrorText + "\"";
                 errorMsg = string.Format("Failed to assemble a message.\r\nElMime error code: {0:D}\r\n{1}",
                     errorCode, errorMsg);
-            }
-            // As in Encrypt, the bytes are returned only when assembly succeeded.
-            if ((errorCode != 0) && (errorCode != 1))
-            {
+                // As in Encrypt, the bytes are returned only when assembly succeeded.
                 stream.Close();
                 return result;
             }

@@ -210,11 +210,7 @@ namespace Management
             {
                 File.Copy(this.textBoxXBackupFrom.Text, this.sourceDBFile, true);
             }
-            catch (IOException exception)
-            {
-                MessageBoxEx.Show(this, exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-            }
-            catch (UnauthorizedAccessException exception)
+            catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException)
             {
                 MessageBoxEx.Show(this, exception.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
