@@ -123,6 +123,13 @@ namespace Flexcrypt.Tests
             var small = reports.Where(r => r.CurrentFile.EndsWith("small.bin")).ToList();
             Assert.Equal(new[] { -1, 14, 28, 42, 56, 70, 84, 100 }, small.Select(r => r.PercentageCurrentFile));
             Assert.All(reports, r => Assert.False(double.IsInfinity(r.TimeLeftSeconds) || double.IsNaN(r.TimeLeftSeconds)));
+
+            // A file that can't be opened for writing is kept, and Shred says it failed.
+            File.WriteAllText(P("locked.txt"), "kept");
+            object single = Activator.CreateInstance(shredderType, new FileInfo(P("locked.txt")));
+            using (new FileStream(P("locked.txt"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.False((bool)shredderType.GetMethod("Shred").Invoke(single, null));
+            Assert.Equal("kept", File.ReadAllText(P("locked.txt")));
         }
 
         [Fact]

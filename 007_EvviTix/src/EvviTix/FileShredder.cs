@@ -74,25 +74,25 @@ namespace EvviTix
         }
 
 		/// <summary>
-		/// The passes run in a fixed order: 25, 240, random, random, 25, 240, random. The file is
-		/// deleted even when a pass fails, because OverWrite reports errors through its return
-		/// value instead of throwing.
+		/// The passes run in a fixed order: 25, 240, random, random, 25, 240, random. OverWrite
+		/// reports errors through its return value, so a file that any pass failed on is kept and
+		/// Shred returns false.
 		/// </summary>
 		public bool Shred()
 		{
 			bool success = true;
 			try{
 				if(!shredded){
-					OverWrite(OverWriteType.LOW_ONES);
-					OverWrite(OverWriteType.HIGH_ONES);
-					OverWrite(OverWriteType.RANDOM);
-					OverWrite(OverWriteType.RANDOM);
-					OverWrite(OverWriteType.LOW_ONES);
-					OverWrite(OverWriteType.HIGH_ONES);
-					OverWrite(OverWriteType.RANDOM);
-					file.Delete();
+					success &= OverWrite(OverWriteType.LOW_ONES);
+					success &= OverWrite(OverWriteType.HIGH_ONES);
+					success &= OverWrite(OverWriteType.RANDOM);
+					success &= OverWrite(OverWriteType.RANDOM);
+					success &= OverWrite(OverWriteType.LOW_ONES);
+					success &= OverWrite(OverWriteType.HIGH_ONES);
+					success &= OverWrite(OverWriteType.RANDOM);
+					if(success) file.Delete();
 				}
-				shredded = true;
+				shredded = success;
 			}
 			catch(Exception ex)
 			{
