@@ -49,6 +49,7 @@ namespace Management
                 CPipeMessage* openChannel1 = pipeMessage;
                 Module1.oy(openChannel1);
                 Module1.delete(openChannel1);
+                this.pipeMessage = null;
             }
         }
 
@@ -95,6 +96,7 @@ namespace Management
                     CPipeMessage* openChannel1 = pipeMessage;
                     Module1.oy(openChannel1);
                     Module1.delete(openChannel1);
+                    this.pipeMessage = null;
                 }
             }
         }
