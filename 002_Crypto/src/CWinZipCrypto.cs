@@ -192,6 +192,7 @@ namespace Crypto {
 			    if (entity.Headers.ContentType == null || entity.Headers.ContentType.Type == string.Empty)
 			    {
 				    //message without neither content-type nor content-transfer-encoding it should be text/plain
+				    if (entity.Headers.ContentType == null) entity.Headers.ContentType = new MediaType();
 				    entity.Headers.ContentType.Type = "text";
 				    entity.Headers.ContentType.Subtype = "plain";
 			    }
@@ -258,6 +259,7 @@ namespace Crypto {
 						    if (((Entity)(entity.Body.BodyPartAt(i))).Headers.ContentType == null 
 							    || ((Entity)(entity.Body.BodyPartAt(i))).Headers.ContentType.Type.Length == 0)
 						    {
+							    if (((Entity)(entity.Body.BodyPartAt(i))).Headers.ContentType == null) ((Entity)(entity.Body.BodyPartAt(i))).Headers.ContentType = new MediaType();
 							    ((Entity)(entity.Body.BodyPartAt(i))).Headers.ContentType.Type = "message";
 							    ((Entity)(entity.Body.BodyPartAt(i))).Headers.ContentType.Subtype = "rfc822";
 						    }
