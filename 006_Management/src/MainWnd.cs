@@ -24,11 +24,11 @@ namespace Management
     {
         #region public vars
         /// <summary>
-        /// Loaded from a path relative to the current working directory when the type is first
-        /// used. If the process starts elsewhere, type initialization fails.
+        /// Loaded from the Graphics folder beside the program when the type is first used, whatever
+        /// the working directory.
         /// </summary>
-        public static System.Drawing.Icon iconLock = new Icon("Graphics\\MSXPLock.ico");
-        public static System.Drawing.Icon iconExclamation = new Icon("Graphics\\MSXPExclamation.ico");
+        public static System.Drawing.Icon iconLock = new Icon(System.IO.Path.Combine(Application.StartupPath, "Graphics\\MSXPLock.ico"));
+        public static System.Drawing.Icon iconExclamation = new Icon(System.IO.Path.Combine(Application.StartupPath, "Graphics\\MSXPExclamation.ico"));
         private FilterSettings currentFilter;
         private SystemSettings systemSettings;
         #endregion
